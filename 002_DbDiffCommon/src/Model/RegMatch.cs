@@ -1,0 +1,75 @@
+using System.Collections;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace DbDiff.Common.Model
+{
+	//正则匹配
+	public class RegMatch
+	{
+		/// <summary>
+		/// Each value adds one pattern; Replace removes every match of each pattern in the order
+		/// added.
+		/// </summary>
+		public enum Executes
+		{ 
+			Comment1,
+			WhiteSpace,
+			Comment2,
+			Email
+		}
+
+		public RegMatch()
+		{
+		}
+
+		public RegMatch(Executes[] exs)
+		{
+			Init(exs);
+		}
+
+		public void Add(Executes ex)
+		{
+			switch (ex)
+			{
+				case Executes.Comment1:
+					comment.Add(new Regex("--.*", RegexOptions.Compiled | RegexOptions.Multiline));
+					break;
+				case Executes.WhiteSpace:
+					// Removes every space, tab and line break, not just repeated ones, so words
+					// run together.
+					comment.Add(new Regex("[ \t\r\n]", RegexOptions.Compiled | RegexOptions.Multiline));
+					break;
+				case Executes.Comment2:
+					// Without Singleline the dot stops at line breaks, so block comments that span
+					// lines are not removed.
+					comment.Add(new Regex(@"/\*.*?\*/", RegexOptions.Compiled | RegexOptions.Multiline));
+					break;
+				case Executes.Email:
+					comment.Add(new Regex(@"^[\w-]+(?:\.[\w-]+)*@(?:[\w-]+\.)+[a-zA-Z]{2,7}$", RegexOptions.Compiled | RegexOptions.Multiline));
+					break;
+			}
+		}
+
+		public void Init(Executes[] exs)
+		{
+			// Init replaces the list rather than adding to it.
+			if (comment.Count != 0)
+				comment.Clear();
+
+			foreach (Executes e in exs)
+			{
+				Add(e);
+			}
+		}
+
+		public string Replace(string s)
+		{
+			// Applies the patterns in turn, each on the output of the one before, so order
+			// matters; with no patterns the input comes back unchanged.
+			return comment.Cast<Regex>().Aggregate(s, (current, re) => re.Replace(current, string.Empty));
+		}
+
+		private readonly ArrayList comment = new ArrayList();
+	}
+}
