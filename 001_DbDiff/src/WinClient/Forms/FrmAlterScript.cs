@@ -43,6 +43,8 @@ namespace DbDiff.WinClient.Forms
             // 
             // btnOk
             // 
+            this.btnOk.DialogResult = DialogResult.OK;
+            this.btnOk.Dock = DockStyle.Bottom;
             this.btnOk.Location = new System.Drawing.Point(472, 616);
             this.btnOk.Name = "btnOk";
             this.btnOk.TabIndex = 1;

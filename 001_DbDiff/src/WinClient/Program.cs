@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+using DbDiff.Common.Helper;
+using DbDiff.WinClient.Forms;
+
+namespace DbDiff.WinClient
+{
+    /// <summary>
+    /// Entry point of the client: reads the settings and runs the main window.
+    /// </summary>
+    public static class Program
+    {
+        /// <summary>
+        /// The settings file holds the passwords of the registered servers, so it is written
+        /// encrypted. Load and Save must use the same value.
+        /// </summary>
+        internal const bool IsConfigEncrypted = true;
+
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            ConfigInstance.SetConfig(ConfigLoader.Load(IsConfigEncrypted));
+            Application.Run(new FrmMain());
+        }
+    }
+}
