@@ -1,7 +1,10 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DbDiff.Common.Helper;
 using DbDiff.WinClient.Forms;
+
+[assembly: InternalsVisibleTo("DBDiff.Test")]
 
 namespace DbDiff.WinClient
 {
