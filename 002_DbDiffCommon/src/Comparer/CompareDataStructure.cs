@@ -44,12 +44,12 @@ namespace DbDiff.Common.Comparer
 
         /// <summary>
         /// Writes one detail row for the current owner, table, field and indexName, tagged with
-        /// this objectType.
+        /// this objectType. Value1/Value2 say whether the row exists in Db1/Db2.
         /// </summary>
         private void AddDiff(string missingMsg)
         {
             cmp.Diff.dbDiffDetails.AdddbDiffDetailsRow(cmp.CurrentOwner, cmp.CurrentName, cmp.CurrentField, indexName, missingMsg,
-                                                   "Db1 missing", cmp.ObjectID, bool.FalseString, bool.TrueString, this.objectType.ToString());
+                                                   missingMsg, cmp.ObjectID, (missingMsg == CompareMsg.MsgDb2Missing).ToString(), (missingMsg == CompareMsg.MsgDb1Missing).ToString(), this.objectType.ToString());
         }
 
         public virtual void CompareChildRows()

@@ -55,8 +55,9 @@ namespace DbDiff.Common.Model
         /// <returns></returns>
         public string Upgrade()
         {
-            // Only top-level objects marked not different are taken here.
-            DataRow[] rows = diff.dbDiff.Select("isDifferent=false"); //检索相同的模式
+            // DatabaseCompare stores isDifferent false for objects that differ or are missing, so
+            // this takes every object that needs a script.
+            DataRow[] rows = diff.dbDiff.Select("isDifferent=false");
             DataView dv = new DataView(diff.dbDiffDetails, string.Empty, "SchemaName,Name", DataViewRowState.CurrentRows);
             StringBuilder sbUpgrade = new StringBuilder();
 

@@ -115,6 +115,7 @@ namespace DbDiff.Common.Model
 
             databaseCompare = new DatabaseCompare(databaseLeft.DatabaseObjects, databaseRight.DatabaseObjects);
             databaseCompare.Compare(databaseRight.DatabaseObjects.SqlObjectOptions);
+            Diff = databaseCompare.Diff;
 
             IsCompared = true;
         }
