@@ -1,0 +1,9 @@
+-- Procedure: the stored procedures.
+SELECT SCHEMA_NAME(o.schema_id) AS SchemaName,
+       o.name AS Name,
+       CAST(OBJECTPROPERTY(o.object_id, 'ExecIsStartup') AS bit) AS IsStartup,
+       CAST(m.uses_quoted_identifier AS bit) AS IsQuotedIdentsOn,
+       CAST(m.uses_ansi_nulls AS bit) AS IsAnsiNullsOn
+FROM sys.objects o
+INNER JOIN sys.sql_modules m ON m.object_id = o.object_id
+WHERE o.type = 'P' AND o.is_ms_shipped = 0 {0}
