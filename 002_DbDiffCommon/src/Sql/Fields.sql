@@ -9,7 +9,7 @@ SELECT SCHEMA_NAME(o.schema_id) AS SchemaName,
        CAST(CASE WHEN c.max_length = -1 THEN 0
                  WHEN TYPE_NAME(c.system_type_id) IN ('nchar', 'nvarchar') THEN c.max_length / 2
                  ELSE c.max_length END AS int) AS Length,
-       CAST(c.precision AS int) AS Precision,
+       CAST(c.[precision] AS int) AS [Precision],
        CAST(CASE WHEN TYPE_NAME(c.system_type_id) IN ('decimal', 'numeric') THEN c.scale END AS int) AS Scale,
        CAST(c.is_nullable AS bit) AS AllowsNull,
        CAST(c.is_identity AS bit) AS IsIdentity,
