@@ -30,6 +30,7 @@ namespace SqlServerStandIn
         private readonly TcpClient client;
         private readonly TdsStream tds;
         private NpgsqlConnection postgres;
+        private (string Database, string User, string Password) login;
 
         public Session(TcpClient client)
         {
@@ -138,12 +139,8 @@ namespace SqlServerStandIn
 
             try
             {
-                postgres = Connect(database, user, password);
-                InstallCatalog(database);
-                using (var command = new NpgsqlCommand("SET search_path TO \"$user\", public, sys, dbo", postgres))
-                {
-                    command.ExecuteNonQuery();
-                }
+                login = (database, user, password);
+                OpenPostgres();
             }
             catch (PostgresException e) when (e.SqlState == "3D000")
             {
@@ -177,6 +174,18 @@ namespace SqlServerStandIn
             w.EnvChange(4, tds.PacketSize.ToString(CultureInfo.InvariantCulture), "4096");
             w.Done(0xFD, 0, 0);
             return true;
+        }
+
+        /// <summary>Connects to the login's database, installs the catalog there and sets the search path.</summary>
+        private void OpenPostgres()
+        {
+            postgres?.Dispose();
+            postgres = Connect(login.Database, login.User, login.Password);
+            InstallCatalog(login.Database);
+            using (var command = new NpgsqlCommand("SET search_path TO \"$user\", public, sys, dbo", postgres))
+            {
+                command.ExecuteNonQuery();
+            }
         }
 
         private static NpgsqlConnection Connect(string database, string user, string password)
@@ -397,26 +406,24 @@ namespace SqlServerStandIn
         private void Execute(TdsWriter w, string sql, string postgresSql, List<NpgsqlParameter> parameters, bool rpc)
         {
             byte done = rpc ? (byte)0xFF : (byte)0xFD;
-            var results = new TdsWriter();
+            TdsWriter results;
             try
             {
                 int resultSets = 0;
-                long affected;
-                using (var command = new NpgsqlCommand(postgresSql, postgres))
+                long affected = -1;
+                for (int attempt = 0; ; attempt++)
                 {
-                    command.Parameters.AddRange(parameters.ToArray());
-                    using (var reader = command.ExecuteReader())
+                    try
                     {
-                        do
-                        {
-                            if (reader.FieldCount > 0)
-                            {
-                                WriteResultSet(results, reader, sql, done);
-                                resultSets++;
-                            }
-                        }
-                        while (reader.NextResult());
-                        affected = reader.RecordsAffected;
+                        results = new TdsWriter();
+                        resultSets = 0;
+                        affected = Run(results, postgresSql, parameters, sql, done, ref resultSets);
+                        break;
+                    }
+                    catch (NpgsqlException) when (attempt == 0 && postgres.FullState != System.Data.ConnectionState.Open)
+                    {
+                        // The PostgreSQL connection was lost (e.g. its database was dropped and made again): connect anew once.
+                        OpenPostgres();
                     }
                 }
                 w.Bytes(results.ToArray());
@@ -432,11 +439,33 @@ namespace SqlServerStandIn
                     w.Done(0xFD, count ? TdsWriter.DoneCount : 0, count ? affected : 0);
                 }
             }
-            catch (Exception e) when (e is NpgsqlException || e is InvalidCastException || e is OverflowException || e is NotSupportedException)
+            catch (Exception e)
             {
                 Console.Error.WriteLine("statement failed: " + e.Message + "\n    T-SQL: " + sql + "\n    PostgreSQL: " + postgresSql);
                 w.Error(50000, 1, 16, e is PostgresException p ? p.SqlState + ": " + p.MessageText : e.Message);
                 w.Done(rpc ? (byte)0xFE : (byte)0xFD, TdsWriter.DoneError, 0);
+            }
+        }
+
+        /// <summary>Runs the PostgreSQL text, writes its result sets and returns the rows it changed.</summary>
+        private long Run(TdsWriter results, string postgresSql, List<NpgsqlParameter> parameters, string sql, byte done, ref int resultSets)
+        {
+            using (var command = new NpgsqlCommand(postgresSql, postgres))
+            {
+                command.Parameters.AddRange(parameters.Select(p => p.Clone()).ToArray());
+                using (var reader = command.ExecuteReader())
+                {
+                    do
+                    {
+                        if (reader.FieldCount > 0)
+                        {
+                            WriteResultSet(results, reader, sql, done);
+                            resultSets++;
+                        }
+                    }
+                    while (reader.NextResult());
+                    return reader.RecordsAffected;
+                }
             }
         }
 
