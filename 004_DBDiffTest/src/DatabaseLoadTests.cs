@@ -59,7 +59,7 @@ namespace DBDiff.Test
 
             Assert.Equal(new[] { StandIn.Server + "|" + StandIn.Server }, Rows(database, DatabaseObjectTypes.Server, "Server", "Name"));
             Assert.Equal(new[] { "load_full|True" }, Rows(database, DatabaseObjectTypes.Database, "Name", "HasDbAccess"));
-            Assert.Contains("dbdiff|dbdiff|load_full", Rows(database, DatabaseObjectTypes.User, "Name", "LoginName", "DbName"));
+            Assert.Contains("dbdiff|dbdiff|dbdiff", Rows(database, DatabaseObjectTypes.User, "Name", "LoginName", "DbName"));
             Assert.Equal(new[] { "public|phone|varchar|20|False" }, Rows(database, DatabaseObjectTypes.UDT, "SchemaName", "Name", "BaseType", "Length", "AllowNulls"));
             Assert.Equal(new[] { "public|r_positive" }, Rows(database, DatabaseObjectTypes.Rule, "SchemaName", "Name"));
             Assert.Equal(new[] { "sales|d_zero" }, Rows(database, DatabaseObjectTypes.Default, "SchemaName", "Name"));

@@ -279,7 +279,7 @@ CREATE VIEW sys.xml_indexes AS
 SELECT x.indrelid::int AS object_id, x.indexrelid::int AS index_id, NULL::text AS secondary_type, NULL::int AS using_xml_index_id
 FROM pg_index x WHERE false;
 
--- Definitions of procedures, functions, views, triggers, rules and defaults.
+-- Definitions of procedures, functions, views, triggers, rules and defaults, as CREATE statements.
 CREATE VIEW sys.sql_modules AS
 SELECT o.object_id,
        (CASE o.type
@@ -287,7 +287,8 @@ SELECT o.object_id,
             WHEN 'TR' THEN pg_get_triggerdef(o.object_id, true)
             WHEN 'R' THEN r.definition
             WHEN 'D' THEN r.definition
-            ELSE pg_get_functiondef(o.object_id)
+            -- SQL Server keeps a module's text as its CREATE statement: PostgreSQL's OR REPLACE is left out.
+            ELSE regexp_replace(pg_get_functiondef(o.object_id), '^CREATE OR REPLACE ', 'CREATE ')
         END)::text AS definition,
        1 AS uses_ansi_nulls, 1 AS uses_quoted_identifier, 0 AS is_schema_bound
 FROM sys.objects o
@@ -301,8 +302,9 @@ SELECT r.oid::int AS principal_id, r.rolname::text AS name, CASE WHEN r.rolcanlo
        CASE WHEN r.rolcanlogin THEN COALESCE((SELECT n.nspname::text FROM pg_namespace n WHERE n.nspname = r.rolname), 'public') END AS default_schema_name
 FROM pg_roles r WHERE r.rolname !~ '^pg_';
 
+-- A login's default database is the one named as the role (the database a PostgreSQL client connects to by default).
 CREATE VIEW sys.server_principals AS
-SELECT r.rolname::text AS name, r.oid::int AS sid FROM pg_roles r WHERE r.rolcanlogin;
+SELECT r.rolname::text AS name, r.oid::int AS sid, r.rolname::text AS default_database_name FROM pg_roles r WHERE r.rolcanlogin;
 
 CREATE VIEW sys.databases AS
 SELECT datname::text AS name, current_setting('server_version_num')::int / 1000 AS compatibility_level FROM pg_database;

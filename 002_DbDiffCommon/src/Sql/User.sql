@@ -1,7 +1,8 @@
--- User: the database users (not the fixed dbo, guest, INFORMATION_SCHEMA and sys) and their logins.
+-- User: the database users (not the fixed dbo, guest, INFORMATION_SCHEMA and sys), their logins and the logins' default
+-- databases.
 SELECT dp.name AS Name,
        ISNULL(sp.name, '') AS LoginName,
-       DB_NAME() AS DbName,
+       sp.default_database_name AS DbName,
        CAST(CASE WHEN dp.type = 'S' THEN 1 ELSE 0 END AS bit) AS IsSqlUser,
        dp.default_schema_name AS DefaultSchemaName
 FROM sys.database_principals dp
