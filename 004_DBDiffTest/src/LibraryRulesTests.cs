@@ -51,6 +51,10 @@ namespace DBDiff.Test
             }
         }
 
+        /// <summary>
+        /// Each name filter applies alone when the other option is blank (both together: see
+        /// DatabaseLoadTests).
+        /// </summary>
         [Fact]
         public void ServerVersionAndNameFiltersNarrowTheLoad()
         {
@@ -63,7 +67,6 @@ namespace DBDiff.Test
             Assert.Equal(new[] { "a.t1", "a.t2", "b.t1" }, LoadTables("", ""));
             Assert.Equal(new[] { "a.t1", "a.t2" }, LoadTables("a", ""));
             Assert.Equal(new[] { "a.t1", "b.t1" }, LoadTables("", "t1"));
-            Assert.Equal(new[] { "a.t1" }, LoadTables("a", "t%1"));
         }
 
         [Fact]
