@@ -84,12 +84,12 @@ namespace DBDiff.Test
             string schema = (string)databases.Diff.dbDiff.Select("Name = 'customer'")[0]["SchemaName"];
             var scripting = new SqlScripting(databases.DatabaseLeft);
 
-            string table = scripting.ScriptTable(schema, "customer");
+            string table = scripting.ScriptTable(schema, "orders");
             string procedure = scripting.Script(schema, "touch", DatabaseObjectTypes.Procedure);
 
-            Assert.Matches(@"CREATE TABLE \[[^\]]+\]\.\[customer\] \(", table);
-            Assert.Matches(@"\[email\]", table);
-            Assert.Matches(@"(?i)CREATE\s+(OR\s+REPLACE\s+)?PROCEDURE\s.*touch", procedure);
+            Assert.Matches(@"CREATE TABLE \[[^\]]+\]\.\[orders\] \(\s+\[id\] .*\s+\[customer_id\]", table);
+            Assert.Matches(@"ADD\s+CONSTRAINT \[fk_orders_customer\]\s+FOREIGN KEY\s+\(\s+\[customer_id\]\s+\)\s+REFERENCES \[[^\]]+\]\.\[customer\]", table);
+            Assert.Matches(@"(?i)CREATE\s+PROCEDURE\s.*touch", procedure);
         }
 
         #region Rules on rows in memory

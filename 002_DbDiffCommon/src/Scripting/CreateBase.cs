@@ -647,13 +647,14 @@ namespace DbDiff.Common.Scripting
 		protected override void RowScript()
 		{
 			if (ir == null) return;
-            SqlString localSqlTmp = new SqlString();
+            // Each row's text is built in cmd on its own, then handed to currentScript.
+            Clear();
             bool alter = this.scrOption.Alter;
             if (this.scrOption.Drop)
             {
                 AddRow();
                 AddRow(string.Format("{0} {1} {2} {3} {4} {5}", cmdAlter, cmdTable, QuoteName(Schema, TableName), cmdDrop, cmdConstraint, Name));
-                currentScript.afterCreateForAlter.AddElement(localSqlTmp.ToString(), false, false);
+                currentScript.afterCreateForAlter.AddElement(cmd.ToString(), false, false);
                 currentScript.afterCreateForAlter.AddCommandTerminator(string.Empty);
                 return;
             }
@@ -697,7 +698,7 @@ namespace DbDiff.Common.Scripting
 
             if (alter)
             {
-                currentScript.afterCreateForAlter.AddElement(localSqlTmp.ToString(), false, false);
+                currentScript.afterCreateForAlter.AddElement(cmd.ToString(), false, false);
                 currentScript.afterCreateForAlter.AddCommandTerminator(string.Empty);
                 // Enables or disables the constraint after it is added, matching its state in the
                 // source database.
@@ -705,7 +706,7 @@ namespace DbDiff.Common.Scripting
             }
             else
             {
-                currentScript.afterField.AddElement(localSqlTmp.ToString(), false, false);
+                currentScript.afterField.AddElement(cmd.ToString(), false, false);
             }
 		}
 
