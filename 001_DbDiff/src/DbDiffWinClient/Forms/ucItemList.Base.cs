@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using DbDiff.Common;
-using DbDiff.Dataset;
+using DbDiff.Common.Helper;
 
-using DbDiff.DatabaseObject;
-
-namespace DbDiff.DbDiffWinClient.Forms
+namespace DbDiff.WinClient.Forms.DbItems
 {
     /// <summary>
     /// Raised when a list row is clicked; carries the row, its object type and which database it
@@ -17,7 +14,7 @@ namespace DbDiff.DbDiffWinClient.Forms
     public class RowClickEventArgs : EventArgs
     {
         private DataRow _dataRow;
-        private dbObjectsTable _dbItemTypeInfo;
+        private DatabaseObjectTypes _dbItemTypeInfo;
         private int _databaseIndex;
 
         public DataRow DataRow
@@ -28,7 +25,7 @@ namespace DbDiff.DbDiffWinClient.Forms
             }
         }
 
-        public dbObjectsTable DbItemTypeInfo
+        public DatabaseObjectTypes DbItemTypeInfo
         {
             get
             {
@@ -47,7 +44,7 @@ namespace DbDiff.DbDiffWinClient.Forms
         /// <summary>
         /// The arguments are read-only once constructed.
         /// </summary>
-        public RowClickEventArgs(DataRow dataRow, dbObjectsTable dbItemTypeInfo, int databaseIndex)
+        public RowClickEventArgs(DataRow dataRow, DatabaseObjectTypes dbItemTypeInfo, int databaseIndex)
         {
             _dataRow = dataRow;
             _dbItemTypeInfo = dbItemTypeInfo;

@@ -5,14 +5,10 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Text;
 
-using DbDiff;
-using DbDiff.Common;
-using DbDiff.DatabaseObject;
-using DbDiff.DbDiffWinClient;
-using DbDiff.Dataset;
-using DbDiff.Exeptions;
+using DbDiff.Common.Helper;
+using DbDiff.Common.Model;
 
-namespace DbDiff.DbDiffWinClient.Helper
+namespace DbDiff.WinClient.Helper
 {
 	public sealed class DbHelper
 	{
@@ -29,7 +25,7 @@ namespace DbDiff.DbDiffWinClient.Helper
 		{
 			// Always connects to the master catalogue, since sysdatabases lives there and the
 			// chosen database is not yet known.
-			string connectionString = DbConnectString.GetConnectString(server, "master", user, password, authType);
+			string connectionString = DatabaseConnectString.GetConnectString(server, "master", user, password, authType);
 			StringCollection result = new StringCollection();
 			// HAS_DBACCESS returns NULL for databases that cannot be checked, so IsNull maps those
 			// to 0 and they are left out with the inaccessible ones.

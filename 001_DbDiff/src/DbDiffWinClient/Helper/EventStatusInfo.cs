@@ -1,4 +1,4 @@
-namespace DbDiff.DbDiffWinClient.Helper
+namespace DbDiff.WinClient.Helper
 {
     /// <summary>
     /// Tracks one status line. It starts as Waiting with no result; Id and Description are fixed,
@@ -10,6 +10,7 @@ namespace DbDiff.DbDiffWinClient.Helper
         private string _description;
         private EventState _state;
         private EventResult _result;
+        private int _originalOrdeer;
 
         public string Id
         {
@@ -18,6 +19,13 @@ namespace DbDiff.DbDiffWinClient.Helper
         public string Description
         {
             get { return _description; }
+        }
+        /// <summary>
+        /// The place of the step in the order the steps run; the status form lists them by it.
+        /// </summary>
+        public int OriginalOrdeer
+        {
+            get { return _originalOrdeer; }
         }
         public EventState State
         {
@@ -36,6 +44,12 @@ namespace DbDiff.DbDiffWinClient.Helper
             _result = EventResult.None;
             _id = id;
             _description = description;
+        }
+
+        public EventStatusInfo(string id, string description, int originalOrdeer)
+            : this(id, description)
+        {
+            _originalOrdeer = originalOrdeer;
         }
     }
 }

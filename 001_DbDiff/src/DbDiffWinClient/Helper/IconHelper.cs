@@ -3,7 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Collections;
 using System.Reflection;
-namespace DbDiff.DbDiffWinClient.Helper
+namespace DbDiff.WinClient.Helper
 {
     public class IconHelper
     {
@@ -85,7 +85,8 @@ namespace DbDiff.DbDiffWinClient.Helper
         {
             // When no resource has this name the stream is null and no entries are read;
             // SearchIcon then fails on icoEntrys[0] with ArgumentOutOfRangeException.
-            iconStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("DbDiff.DbDiffWinClient.Resources." + fileName + ".ico");
+            iconStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(nameSpace + fileName + ".ico");
+            icoEntrys.Clear();
             if (iconStream != null)
             {
                 icoHeader = new IconHeader(iconStream);
@@ -134,11 +135,18 @@ namespace DbDiff.DbDiffWinClient.Helper
             return new Icon(stream, icoEntry.Width, icoEntry.Height);
         }
 
+        /// <summary>
+        /// The load status calls this from the loader's parallel threads, so one search at a time
+        /// uses the shared stream and entries.
+        /// </summary>
         public Icon SearchIcon(string fileName, IconDisplayType iconDisplayType)
         {
-            this.fileName = fileName;
-            GetIcons();
-            return SearchIcon(iconDisplayType);
+            lock (icoEntrys)
+            {
+                this.fileName = fileName;
+                GetIcons();
+                return SearchIcon(iconDisplayType);
+            }
         }
 
         public Icon SearchIcon(IconDisplayType iconDisplayType)

@@ -2,14 +2,55 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 
-using DbDiff.DatabaseObject;
-using DbDiff.DbDiffWinClient.Forms;
+using DbDiff.Common.Comparer;
+using DbDiff.Common.Helper;
+using DbDiff.Common.Model;
+using DbDiff.WinClient.Forms.Status;
 
-namespace DbDiff.DbDiffWinClient.Helper
+namespace DbDiff.WinClient.Helper
 {
+    #region class ThreadHelper
+    public static class ThreadHelper
+    {
+        /// <summary>
+        /// The steps of a load, in the order DatabaseObjects.SetDbObjects runs them. Each Id is the
+        /// object type name its load events carry.
+        /// </summary>
+        /// <param name="isCompare">if true the foreign keys step is listed too</param>
+        public static EventStatusInfoCollection GetEventInfos(bool isCompare)
+        {
+            var eventStatusInfos = new EventStatusInfoCollection();
+            eventStatusInfos.Add(new EventStatusInfo("server", "Server info", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("database", "Database info", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("users", "Users", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("udts", "UDTS", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("defaults", "Defaults", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("default constraint", "Default constraints", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("rules", "Rules", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("tables", "Tables", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("fields", "Fields", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("indexes", "Indexes", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("index key", "Index keys", eventStatusInfos.Count));
+            // The foreign keys row is added only for a compare, between indexes and check
+            // constraints.
+            if (isCompare)
+            {
+                eventStatusInfos.Add(new EventStatusInfo("foreignes", "Foreign keys", eventStatusInfos.Count));
+            }
+            eventStatusInfos.Add(new EventStatusInfo("check constraints", "Check constraints", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("procedures", "Procedures", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("triggers", "Triggers", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("views", "Views", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("functions", "Functions", eventStatusInfos.Count));
+            eventStatusInfos.Add(new EventStatusInfo("Procedure text", "Procedure text", eventStatusInfos.Count));
+            return eventStatusInfos;
+        }
+    }
+    #endregion
+
     #region WorkerThreadEventArgs
     /// <summary>
-    /// The status id is the object type string taken from DbInfo load events.
+    /// The status id is the object type string taken from DatabaseObjects load events.
     /// </summary>
     class WorkerThreadEventArgs : EventArgs
     {
@@ -168,9 +209,9 @@ namespace DbDiff.DbDiffWinClient.Helper
     /// </summary>
     class CompareThreadManager : ThreadManager
     {
-        public DbCompare DbCompare
+        public DatabaseCompare DatabaseCompare
         {
-            get { return ((CompareWorkerThread)_workerThread).DbCompare; }
+            get { return ((CompareWorkerThread)_workerThread).DatabaseCompare; }
         }
 
 
@@ -254,10 +295,12 @@ namespace DbDiff.DbDiffWinClient.Helper
         private OnWorkerThreadEventHandler _onFailed;
         private OnWorkerThreadEventHandler _onSuccess;
 
-        private DbObjects _dbObjects;
+        private DatabaseInfoBase _dbObjects;
         private SqlCompareOptions _compareOptions;
         private bool _onlyExists;
-        private DbInfo _dbInfo;
+        private DatabaseObjects _dbInfo;
+        private SelectedDatabase _selectedDatabase;
+        private DatabaseInfo _database;
 
         public event OnWorkerThreadEventHandler OnStart
         {
@@ -280,52 +323,59 @@ namespace DbDiff.DbDiffWinClient.Helper
             remove { _onSuccess -= value; }
         }
 
-        public ItemLoadThread(DbInfo dbInfo, DbObjects Obj, SqlCompareOptions sqloption, bool onlyExists)
+        /// <summary>
+        /// database is the DatabaseInfo that owns dbInfo; it is marked loaded when the load ends.
+        /// </summary>
+        public ItemLoadThread(DatabaseObjects dbInfo, DatabaseInfoBase Obj, SqlCompareOptions sqloption, bool onlyExists, SelectedDatabase selectedDatabase, DatabaseInfo database)
             : base()
         {
             _dbInfo = dbInfo;
             _dbObjects = Obj;
             _compareOptions = sqloption;
             _onlyExists = onlyExists;
+            _selectedDatabase = selectedDatabase;
+            _database = database;
 
             // The handlers are attached before the thread starts, so no load event from Init or
             // SetDbObjects is missed.
-            _dbInfo.OnStart += new DbInfo.DbItemLoadStateEventHandler(LoadStartHandler);
-            _dbInfo.OnEnd += new DbInfo.DbItemLoadStateEventHandler(LoadEndHandler);
+            _dbInfo.OnStart += new DatabaseObjects.DbItemLoadStateEventHandler(LoadStartHandler);
+            _dbInfo.OnEnd += new DatabaseObjects.DbItemLoadStateEventHandler(LoadEndHandler);
 
-            _dbInfo.OnItemLoadStart += new DbInfo.DbItemLoadEventHandler(ItemLoadStartHandler);
-            _dbInfo.OnItemLoadEnd += new DbInfo.DbItemLoadEventHandler(ItemLoadEndHandler);
+            _dbInfo.OnItemLoadStart += new DatabaseObjects.DbItemLoadEventHandler(ItemLoadStartHandler);
+            _dbInfo.OnItemLoadEnd += new DatabaseObjects.DbItemLoadEventHandler(ItemLoadEndHandler);
 
         }
 
         /// <summary>
         /// The short pause gives the status form time to show before the first events arrive.
+        /// FillDatabaseInfo sets the connection string, runs SetDbObjects(selectedDatabase) with
+        /// the options Init set, and marks the database loaded, as compare requires.
         /// </summary>
         public override void Start()
         {
             System.Threading.Thread.Sleep(200);
             _dbInfo.Init(_dbObjects, _compareOptions, _onlyExists);
-            _dbInfo.SetDbObjects();
+            _database.FillDatabaseInfo(_onlyExists, _selectedDatabase);
        }
 
 
-		private void LoadStartHandler(object sender, DbItemLoadStateEventArgs e)
+		private void LoadStartHandler(object sender, DatabaseItemLoadStateEventArgs e)
 		{
 		}
-		private void LoadEndHandler(object sender, DbItemLoadStateEventArgs e)
+		private void LoadEndHandler(object sender, DatabaseItemLoadStateEventArgs e)
 		{
 		}
 		/// <summary>
 		/// Each object type is one status entry: its start marks it Running, and its end marks it
 		/// Finished and Successfull.
 		/// </summary>
-		private void ItemLoadStartHandler(object sender, DbItemLoadEventArgs e)
+		private void ItemLoadStartHandler(object sender, DatabaseItemLoadEventArgs e)
         {
             string eventStatusId = e.ObjectType;
             Console.WriteLine("ItemLoadStartHandler");
             FireStartEvent(eventStatusId);
 		}
-		private void ItemLoadEndHandler(object sender, DbItemLoadEventArgs e)
+		private void ItemLoadEndHandler(object sender, DatabaseItemLoadEventArgs e)
         {
             string eventStatusId = e.ObjectType;
             Console.WriteLine("ItemLoadEndHandler");
@@ -364,7 +414,7 @@ namespace DbDiff.DbDiffWinClient.Helper
 
     #region class CompareWorkerThread
     /// <summary>
-    /// Compares two loaded databases on its own thread; the DbCompare result is read through the
+    /// Compares two loaded databases on its own thread; the DatabaseCompare result is read through the
     /// manager after Join.
     /// </summary>
     class CompareWorkerThread : WorkerThreadBase
@@ -376,9 +426,9 @@ namespace DbDiff.DbDiffWinClient.Helper
         private OnCompareInfoThreadEventHandler _onCompareStart;
         private OnCompareInfoThreadEventHandler _onCompareEnd;
 
-        private DbInfo _dbInfo1;
-        private DbInfo _dbInfo2;
-        private DbCompare _dbCompare; 
+        private DatabaseObjects _dbInfo1;
+        private DatabaseObjects _dbInfo2;
+        private DatabaseCompare _dbCompare; 
 
         public event OnCompareThreadEventHandler OnCompare
         {
@@ -396,26 +446,26 @@ namespace DbDiff.DbDiffWinClient.Helper
             remove { _onCompareEnd -= value; }
         }
 
-        public DbCompare DbCompare
+        public DatabaseCompare DatabaseCompare
         {
             get { return _dbCompare; }
         }
 
-        public CompareWorkerThread(DbInfo dbInfo1, DbInfo dbInfo2)
+        public CompareWorkerThread(DatabaseObjects dbInfo1, DatabaseObjects dbInfo2)
             : base()
         {
             _dbInfo1 = dbInfo1;
             _dbInfo2 = dbInfo2;
-            _dbCompare = new DbCompare(dbInfo1, dbInfo2);
-            _dbCompare.OnCompare += new DbCompare.CompareEventHandler(CompareHandler);
-            _dbCompare.OnStart += new DbCompare.CompareStartEventHandler(CompareStartHandler);
-            _dbCompare.OnEnd += new DbCompare.CompareEndEventHandler(CompareEndHandler);
+            _dbCompare = new DatabaseCompare(dbInfo1, dbInfo2);
+            _dbCompare.OnCompare += new DatabaseCompare.CompareEventHandler(CompareHandler);
+            _dbCompare.OnStart += new DatabaseCompare.CompareStartEventHandler(CompareStartHandler);
+            _dbCompare.OnEnd += new DatabaseCompare.CompareEndEventHandler(CompareEndHandler);
         }
         public override void Start()
         {
             // The short pause gives the compare form time to show before StartCompare is called.
             System.Threading.Thread.Sleep(100);
-            _dbCompare.Compare(Common.Config.Instance.CompareOptions);
+            _dbCompare.Compare(ConfigInstance.Config.CompareOptions);
         }
         private void CompareStartHandler(object sender, EventArgs e)
         {
@@ -485,7 +535,7 @@ namespace DbDiff.DbDiffWinClient.Helper
     #region class StatusFormThread
     class StatusFormThread : FormThread
     {
-        public StatusFormThread(frmItemLoadStatus form, Form parentForm, string title, EventStatusInfoCollection statusInfos) 
+        public StatusFormThread(FrmItemLoadStatus form, Form parentForm, string title, EventStatusInfoCollection statusInfos) 
             : base(form, parentForm)
         {
         }
@@ -514,14 +564,14 @@ namespace DbDiff.DbDiffWinClient.Helper
         public override void Hide()
         {
             _parentForm.Enabled = true;
-            ((frmItemLoadStatus)_form).HideForm();
+            ((FrmItemLoadStatus)_form).HideForm();
         }
         public void Init(string title,EventStatusInfoCollection statusInfos)
         {
         }
         public void SetEventStatus(string eventStatusId, EventState state, EventResult result)
         {
-            ((frmItemLoadStatus)_form).SetEventStatusState(eventStatusId, state, result);
+            ((FrmItemLoadStatus)_form).SetEventStatusState(eventStatusId, state, result);
         }
     }
     #endregion

@@ -133,7 +133,7 @@ namespace DbDiff.WinClient.Forms
             RegisteredServer registeredServer = cmbRegisteredServers.SelectedItem as RegisteredServer;
             // The database list loads on selection only for servers not using Windows
             // authentication. For those servers, Refresh loads it.
-            if (registeredServer.AuthType != AuthType.WindowsAuthentication)
+            if (registeredServer.AuthType != AuthType.Win)
             {
                 ShowDatabaseList(registeredServer);
             }

@@ -1649,7 +1649,7 @@ namespace DbDiff.WinClient.Forms
                 {
                     SaveControlValues(control.Controls);
                 }
-                Logger.Instance.Write("Control: " + control.Name, LogEventType.Verbose);
+                Logger.Instance.Write("Control: " + control.Name, LogEventType.Info);
                 if ((control is CheckBox) || (control is TextBox))
                 {
                     // The name mapping must match LoadControlValues exactly, or values saved here

@@ -84,15 +84,15 @@ namespace DbDiff.WinClient.Forms
         {
             if (RBsql_auth.Checked)
             {
-                authenticationType = AuthType.SQL;
+                authenticationType = AuthType.Sql;
             }
             if (RBwindows_auth.Checked)
             {
-                authenticationType = AuthType.WINDOWS;
+                authenticationType = AuthType.Win;
             }
             if(RBazure_auth.Checked)
             {
-                authenticationType = AuthType.AZURE;
+                authenticationType = AuthType.Azure;
             }
             btnOk.Enabled = true;
             UpdateFormView();
@@ -125,19 +125,19 @@ namespace DbDiff.WinClient.Forms
         {
             switch (authenticationType)
             {
-                case AuthType.SQL:
+                case AuthType.Sql:
                     TBuser_name.Enabled = true;
                     TBpassword.Enabled = true;
                     Luser_name.Enabled = true;
                     Lpassword.Enabled = true;
                     break;
-                case AuthType.WINDOWS:
+                case AuthType.Win:
                     TBuser_name.Enabled = false;
                     TBpassword.Enabled = false;
                     Luser_name.Enabled = false;
                     Lpassword.Enabled = false;
                     break;
-                case AuthType.AZURE:
+                case AuthType.Azure:
                     TBuser_name.Enabled = true;
                     TBpassword.Enabled = true;
                     Luser_name.Enabled = true;
@@ -157,15 +157,15 @@ namespace DbDiff.WinClient.Forms
 
             switch (authenticationType)
             {
-                case AuthType.SQL:
+                case AuthType.Sql:
                     password = TBpassword.Text;
                     break;
-                case AuthType.AZURE:
+                case AuthType.Azure:
                     password = TBpassword.Text;
                     break;
                 // Windows sign-in stores no password, so two Windows entries for the same server
                 // and user get the same Id whatever was typed.
-                case AuthType.WINDOWS:
+                case AuthType.Win:
                 default:
                     password = string.Empty;
                     break;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DbDiff.Common.Model;
 using DbDiff.Common.Helper;
-using DbDiff.Common.Exceptions;
 
 namespace DbDiff.WinClient.Forms.DbItems
 {

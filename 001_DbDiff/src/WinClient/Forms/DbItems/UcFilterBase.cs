@@ -1,8 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using DbDiff.Common.Filters;
-using DbDiff.Properties;
-using DbDiff.Common.Exceptions;
 
 
 namespace DbDiff.WinClient.Forms.DbItems

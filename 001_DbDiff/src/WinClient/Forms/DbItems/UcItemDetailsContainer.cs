@@ -65,11 +65,11 @@ namespace DbDiff.WinClient.Forms.DbItems
             switch (_itemType)
             {
                 // Show table info.
-                case DatabaseObjectTypes.Tables:
+                case DatabaseObjectTypes.Table:
                     {
                         // Tables are matched on TableName, while the other kinds use Name. With no
                         // match the details control gets a null row.
-                        var row = Data.GetRawDatatable(DatabaseObjectTypes.Tables).Select(
+                        var row = Data.GetRawDatatable(DatabaseObjectTypes.Table).Select(
                             string.Format("TableName='{0}' AND SchemaName='{1}'", EscapeFilterValue(_objectName), EscapeFilterValue(_SchemaName)));
                         // The current details control is reused when it already has the right
                         // type, so SetData refreshes it in place.
@@ -80,12 +80,12 @@ namespace DbDiff.WinClient.Forms.DbItems
                     }
                     break;
                 // Show trigger, view, function or stored procedure info
-                case DatabaseObjectTypes.Functions:
-                case DatabaseObjectTypes.StoredProcedures:
-                case DatabaseObjectTypes.Triggers:
-                case DatabaseObjectTypes.Views:
-                case DatabaseObjectTypes.Rules:
-                case DatabaseObjectTypes.Defaults:
+                case DatabaseObjectTypes.Function:
+                case DatabaseObjectTypes.Procedure:
+                case DatabaseObjectTypes.Trigger:
+                case DatabaseObjectTypes.View:
+                case DatabaseObjectTypes.Rule:
+                case DatabaseObjectTypes.Default:
                         {
                             // These kinds share UcExecInfo. The raw table for each needs Name and
                             // SchemaName columns for this filter.
@@ -98,11 +98,11 @@ namespace DbDiff.WinClient.Forms.DbItems
 
                         }
                         break;
-                case DatabaseObjectTypes.Users:
+                case DatabaseObjectTypes.User:
                     {
                         // Users are matched on Name alone; SchemaName plays no part in this
                         // lookup.
-                        var row = Data.GetRawDatatable(DatabaseObjectTypes.Users).Select(
+                        var row = Data.GetRawDatatable(DatabaseObjectTypes.User).Select(
                             string.Format("Name='{0}'", EscapeFilterValue(_objectName)));
                         if (DetailsControl != null && DetailsControl is UcExec)
                             ((UcExecInfo)DetailsControl).Init(row.Length > 0 ? row[0] : null, Data, false, _itemType);
@@ -112,44 +112,39 @@ namespace DbDiff.WinClient.Forms.DbItems
                     }
                     break;
                 // These kinds build no details control and leave DetailsControl unchanged.
-                case DatabaseObjectTypes.DatabaseRoleMembers:
-                    break;
-                case DatabaseObjectTypes.UserDefinedType:
-                    break;
-                case DatabaseObjectTypes.Logins:
+                case DatabaseObjectTypes.UDT:
                     break;
             }
-            // Logins, DatabaseRoleMembers and any other unlisted kind fall to the default and get
-            // an empty label.
+            // Any unlisted kind falls to the default and gets an empty label.
             switch (_itemType)
             {
                 // Show table info.
-                case DatabaseObjectTypes.Tables:
+                case DatabaseObjectTypes.Table:
                     Title = "Table properties";
                     break;
                 // Show trigger, view, function or stored procedure info
-                case DatabaseObjectTypes.StoredProcedures:
+                case DatabaseObjectTypes.Procedure:
                     Title = "Stored procedure properties";
                     break;
-                case DatabaseObjectTypes.Functions:
+                case DatabaseObjectTypes.Function:
                     Title = "Function properties";
                     break;
-                case DatabaseObjectTypes.Triggers:
+                case DatabaseObjectTypes.Trigger:
                     Title = "Trigger properties";
                     break;
-                case DatabaseObjectTypes.Views:
+                case DatabaseObjectTypes.View:
                     Title = "View properties";
                     break;
-                case DatabaseObjectTypes.Users:
+                case DatabaseObjectTypes.User:
                     Title = "User properties";
                     break;
-                case DatabaseObjectTypes.Rules:
+                case DatabaseObjectTypes.Rule:
                     Title = "Rule properties";
                     break;
-                case DatabaseObjectTypes.Defaults:
+                case DatabaseObjectTypes.Default:
                     Title = "Default properties";
                     break;
-                case DatabaseObjectTypes.UserDefinedType:
+                case DatabaseObjectTypes.UDT:
                     Title = "User defined type properties";
                     break;
                 default:

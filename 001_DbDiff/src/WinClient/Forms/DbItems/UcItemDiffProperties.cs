@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using DbDiff.Common.Exceptions;
 using DbDiff.Common.DataAccess;
 
 

@@ -70,7 +70,7 @@ namespace DbDiff.WinClient.Forms.DbItems
                 base.UpdateFormData();
 
                 if (Data != null)
-                    listControl.SetData(Data.GetRawDatatable(DatabaseObjectTypes.Tables), DatabaseObjectTypes.Tables);
+                    listControl.SetData(Data.GetRawDatatable(DatabaseObjectTypes.Table), DatabaseObjectTypes.Table);
             }
             finally
             {
@@ -117,7 +117,7 @@ namespace DbDiff.WinClient.Forms.DbItems
         protected override int GetDataRowCount()
         {
             // Requires Data to be set; there is no null check here.
-            return Data.GetRawDatatable(DatabaseObjectTypes.Tables).Rows.Count;
+            return Data.GetRawDatatable(DatabaseObjectTypes.Table).Rows.Count;
         }
     }
 }

@@ -96,7 +96,7 @@ namespace DbDiff.WinClient.Forms.DbItems
                 {
                     // Diff.Tables[0] holds rows for all object kinds; the filter keeps only the
                     // table rows.
-                    listControl.SetData(Data.Diff.Tables[0], string.Format("ObjectType = '{0}'", DatabaseObjectDictionary.ObjectTypes[DatabaseObjectTypes.Tables]), DatabaseObjectTypes.Tables);
+                    listControl.SetData(Data.Diff.Tables[0], string.Format("ObjectType = '{0}'", DatabaseObjectDictionary.ObjectTypes[DatabaseObjectTypes.Table]), DatabaseObjectTypes.Table);
                 }
             }
             finally
@@ -109,7 +109,7 @@ namespace DbDiff.WinClient.Forms.DbItems
         {
             // Uses the same filter as UpdateFormData so the count matches the listed rows.
             // Requires Data to be set.
-            return Data.Diff.Tables[0].Select(string.Format("ObjectType = '{0}'", DatabaseObjectDictionary.ObjectTypes[DatabaseObjectTypes.Tables])).Length;
+            return Data.Diff.Tables[0].Select(string.Format("ObjectType = '{0}'", DatabaseObjectDictionary.ObjectTypes[DatabaseObjectTypes.Table])).Length;
         }
 
         protected override void Dispose(bool disposing)

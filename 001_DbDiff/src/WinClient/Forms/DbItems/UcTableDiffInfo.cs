@@ -2,7 +2,6 @@ namespace DbDiff.WinClient.Forms.DbItems
 {
     using DbDiff.Common.Helper;
     using DbDiff.Common.Model;
-    using DbDiff.WinClient.Forms.Diff;
     using System;
     using System.ComponentModel;
     using System.Data;
@@ -403,11 +402,11 @@ namespace DbDiff.WinClient.Forms.DbItems
                 UcTableInfo.Populate(_databases.DatabaseLeft, _schema, _name, dgTableInfo,
                     DatabaseObjectTypes.Fields, this, DataGridHelper.FirstColum.Second);
                 UcTableInfo.Populate(_databases.DatabaseLeft, _schema, _name, dgConstraints,
-                    DatabaseObjectTypes.Constraints, this, DataGridHelper.FirstColum.Second);
+                    DatabaseObjectTypes.Check, this, DataGridHelper.FirstColum.Second);
                 UcTableInfo.Populate(_databases.DatabaseLeft, _schema, _name, dgIndexes,
-                    DatabaseObjectTypes.Indexes, this, DataGridHelper.FirstColum.Second);
+                    DatabaseObjectTypes.Index, this, DataGridHelper.FirstColum.Second);
                 UcTableInfo.Populate(_databases.DatabaseLeft, _schema, _name, dgForeignKeys,
-                    DatabaseObjectTypes.ForeignKeys, this, DataGridHelper.FirstColum.Second);
+                    DatabaseObjectTypes.Foreign, this, DataGridHelper.FirstColum.Second);
             }
             else
             {
@@ -495,7 +494,7 @@ namespace DbDiff.WinClient.Forms.DbItems
                 string left = string.Empty;
                 string right = string.Empty;
 
-                DataTable dt = _databases.DatabaseLeft.GetRawDatatable(DatabaseObjectTypes.Tables);
+                DataTable dt = _databases.DatabaseLeft.GetRawDatatable(DatabaseObjectTypes.Table);
                 // A table that exists on only one side still gets a view: the missing side keeps
                 // an empty script, so the diff shows the whole table as added or removed rather
                 // than failing on the scripting call.
@@ -503,7 +502,7 @@ namespace DbDiff.WinClient.Forms.DbItems
                 {
                     left = _databases.DatabaseLeft.DatabaseObjects.SqlScripting.ScriptTable(_schema, _name);
                 }
-                dt = _databases.DatabaseRight.GetRawDatatable(DatabaseObjectTypes.Tables);
+                dt = _databases.DatabaseRight.GetRawDatatable(DatabaseObjectTypes.Table);
                 // Same existence check against the right database; the column names here differ
                 // from the diff filter above because they address the raw table list, not the diff
                 // set.

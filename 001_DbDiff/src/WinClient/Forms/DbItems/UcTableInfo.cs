@@ -52,16 +52,16 @@ namespace DbDiff.WinClient.Forms.DbItems
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                Populate(database, _schema, _name, dgTableInfo, DatabaseObjectTypes.Column, this,
+                Populate(database, _schema, _name, dgTableInfo, DatabaseObjectTypes.Fields, this,
                 DataGridHelper.FirstColum.Second);
 
-                Populate(database, _schema, _name, dgConstraints, DatabaseObjectTypes.TableConstraints, this,
+                Populate(database, _schema, _name, dgConstraints, DatabaseObjectTypes.Check, this,
                     DataGridHelper.FirstColum.Second);
 
-                Populate(database, _schema, _name, dgIndexes, DatabaseObjectTypes.TableIndex, this,
+                Populate(database, _schema, _name, dgIndexes, DatabaseObjectTypes.Index, this,
                     DataGridHelper.FirstColum.Second);
 
-                Populate(database, _schema, _name, dgForeignKeys, DatabaseObjectTypes.TableConstraintsForeignKey, this,
+                Populate(database, _schema, _name, dgForeignKeys, DatabaseObjectTypes.Foreign, this,
                     DataGridHelper.FirstColum.Second);
             }
             finally
@@ -91,7 +91,7 @@ namespace DbDiff.WinClient.Forms.DbItems
             string sort = "Name";
             // Columns keep their declared order by ColId; every other object type is sorted
             // alphabetically by Name.
-            if (databaseObjectTypes == DatabaseObjectTypes.Column)
+            if (databaseObjectTypes == DatabaseObjectTypes.Fields)
             {
                 sort = "ColId";
             }

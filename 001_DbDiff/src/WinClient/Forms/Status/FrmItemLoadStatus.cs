@@ -354,7 +354,7 @@ namespace DbDiff.WinClient.Forms.Status
             dbi.OnEnd += LoadEndHandler;
             dbi.OnItemLoadStart += LoadHandler;
 
-            var manager = new ItemLoadThreadManager(new StatusFormThread(this, this, string.Format("Loading database: {0}.{1}", currentDb.Server.Name, currentDb.Name), eventStatusInfos), new ItemLoadThread(dbi, dbObj1, ConfigInstance.Config.CompareOptions, isStructQuery, selectedDatabase));
+            var manager = new ItemLoadThreadManager(new StatusFormThread(this, this, string.Format("Loading database: {0}.{1}", currentDb.Server.Name, currentDb.Name), eventStatusInfos), new ItemLoadThread(dbi, dbObj1, ConfigInstance.Config.CompareOptions, isStructQuery, selectedDatabase, currentDb));
             manager.Start();
 
         }
@@ -394,9 +394,8 @@ namespace DbDiff.WinClient.Forms.Status
         {
             CheckForIllegalCrossThreadCalls = false;
             _frmMain.UpdateStatusBar(String.Format("Loading {0} ...", e.ObjectType));
-            // The numeric InfoIndex, as a string, is used as the event Id, so event Ids must be in
-            // that form for the row to update.
-            this.UpdateItem(e.InfoIndex.ToString());
+            // The event Id is the object type name, as ThreadHelper.GetEventInfos lists them.
+            this.UpdateItem(e.ObjectType);
         }
 
         #endregion
