@@ -184,23 +184,25 @@ namespace DbDiff.WinClient.Forms.DbItems
 		public override void SetData(System.Data.DataTable data, string filterExpression, DatabaseObjectTypes itemTypeInfo)
 		{
 			_itemTypeInfo = itemTypeInfo;
+			// Each list filters its own view: the diff table is shared by the lists of every kind.
+			DataView view = new DataView(data);
 			// The caller's filter comes first. For example, "Name = 'x'" becomes "Name = 'x' AND
 			// isDifferent = True " when the option is false.
-			data.DefaultView.RowFilter = filterExpression;
+			view.RowFilter = filterExpression;
 			if (isDiff(data))
 			{
-				if (data.DefaultView.RowFilter.Length > 0)
-					data.DefaultView.RowFilter += " AND " + GetFilterExpression();
+				if (view.RowFilter.Length > 0)
+					view.RowFilter += " AND " + GetFilterExpression();
 				else
-					data.DefaultView.RowFilter = GetFilterExpression();
+					view.RowFilter = GetFilterExpression();
 			}
 			if (! this.dgDbDiffList.TableStyles.Contains (data.TableName) )
 				this.dgDbDiffList.TableStyles.Add (this.CreateTableStyle(data, itemTypeInfo, DataGridHelper.FirstColum.All));
 
-			data.DefaultView.AllowEdit = true;
+			view.AllowEdit = true;
 			this.dgDbDiffList.ReadOnly = false;
-			this.dgDbDiffList.DataSource = data.DefaultView;
-			if (data != null && data.Rows.Count > 0)
+			this.dgDbDiffList.DataSource = view;
+			if (data != null && view.Count > 0)
 			{
 				this.ShowSelectedItem (dgDbDiffList.CurrentRowIndex);
 			}
