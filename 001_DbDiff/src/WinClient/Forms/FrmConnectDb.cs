@@ -132,8 +132,8 @@ namespace DbDiff.WinClient.Forms
         {
             RegisteredServer registeredServer = cmbRegisteredServers.SelectedItem as RegisteredServer;
             // The database list loads on selection only for servers not using Windows
-            // authentication. For those servers, Refresh loads it.
-            if (registeredServer.AuthType != AuthType.Win)
+            // authentication. For those servers, Refresh loads it. Clearing the list selects none.
+            if (registeredServer != null && registeredServer.AuthType != AuthType.Win)
             {
                 ShowDatabaseList(registeredServer);
             }
