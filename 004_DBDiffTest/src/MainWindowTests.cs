@@ -58,7 +58,11 @@ namespace DBDiff.Test
                 frmMain.Show();
                 Load(frmMain, SelectedDatabase.Left, "main_left");
                 Load(frmMain, SelectedDatabase.Right, "main_right");
-                frmMain.CompareDatabases();
+                using (var frmStatus = new frmCompareStatus())
+                {
+                    frmMain.Compare(frmStatus);
+                }
+                frmMain.ShowTree();
 
                 var tree = frmMain.Controls.OfType<TreeView>().Single();
                 var nodes = Descendants(tree.Nodes).ToList();

@@ -134,12 +134,16 @@ namespace DbDiff.WinClient.Helper
         }
         /// <summary>
         /// Join blocks the calling thread until the worker ends, so Start returns only after
-        /// loading or comparing has finished.
+        /// loading or comparing has finished. What the worker threw is thrown here again.
         /// </summary>
         public virtual void Start()
         {
             _workerThread.Thread.Start();
             _workerThread.Thread.Join();
+            if (_workerThread.Error != null)
+            {
+                throw new DbDiffClientException(_workerThread.Error.Message, _workerThread.Error);
+            }
         }
         /// <summary>
         /// The base ThreadBase.Cancel throws NotImplementedException, so this succeeds only if both
@@ -260,9 +264,23 @@ namespace DbDiff.WinClient.Helper
                 return _thread;
             }
         }
+        /// <summary>
+        /// What Start threw on the thread: an exception left on another thread ends the program.
+        /// </summary>
+        public Exception Error { get; private set; }
         public ThreadBase()
         {
-            _thread = new Thread(this.Start);
+            _thread = new Thread(() =>
+            {
+                try
+                {
+                    Start();
+                }
+                catch (Exception exception)
+                {
+                    Error = exception;
+                }
+            });
         }
         public virtual void Cancel()
         {

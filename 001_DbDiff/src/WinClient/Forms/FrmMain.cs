@@ -125,20 +125,31 @@ namespace DbDiff.WinClient.Forms
         }
 
         /// <summary>
-        /// Compares the two loaded databases. The compare status window stays open with its log
-        /// until the user closes it.
+        /// Compares the two loaded databases in the compare status dialog, which keeps its log
+        /// open until the user closes it.
         /// </summary>
-        internal void CompareDatabases()
+        private void CompareDatabases()
         {
-            var frmStatus = new frmCompareStatus();
+            using (var frmStatus = new frmCompareStatus())
+            {
+                frmStatus.Shown += (sender, e) => Run(() => Compare(frmStatus));
+                frmStatus.ShowDialog(this);
+            }
+            ShowTree();
+        }
+
+        /// <summary>
+        /// Runs the comparison, with its progress in the given status form, and keeps the result
+        /// in Databases.Diff.
+        /// </summary>
+        internal void Compare(frmCompareStatus frmStatus)
+        {
             var manager = new CompareThreadManager(
                 new CompareFormThread(frmStatus, this, string.Format("Compare {0} with {1}", Databases.DatabaseLeft.Name, Databases.DatabaseRight.Name)),
                 new CompareWorkerThread(Databases.DatabaseLeft.DatabaseObjects, Databases.DatabaseRight.DatabaseObjects));
-            frmStatus.Show(this);
             manager.Start();
             Databases.Diff = manager.DatabaseCompare.Diff;
             Databases.IsCompared = true;
-            ShowTree();
         }
 
         private void ShowOptions()
@@ -290,7 +301,9 @@ namespace DbDiff.WinClient.Forms
         private void FrmMain_Load(object sender, EventArgs e)
         {
             Config config = ConfigInstance.Config;
-            Size = new Size(config.ClientWindowWidth, config.ClientWindowHeight);
+            // Settings written before any window was closed hold no size; Mono does not apply the
+            // minimum size by itself.
+            Size = new Size(Math.Max(config.ClientWindowWidth, MinimumSize.Width), Math.Max(config.ClientWindowHeight, MinimumSize.Height));
             WindowState = config.ClientWindowState;
             toolBar.Visible = config.IsToolBar;
             statusBar.Visible = config.IsStatusBar;

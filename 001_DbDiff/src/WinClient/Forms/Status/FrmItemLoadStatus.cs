@@ -171,7 +171,15 @@ namespace DbDiff.WinClient.Forms.Status
         /// </summary>
         private void frmItemLoadStatus_Shown(object sender, EventArgs e)
         {
-            LoadAsync(dbObj1, dbi, currentDb, isStructQuery, selectedDatabase);
+            // An error leaving this handler would be lost, and the owner left disabled.
+            try
+            {
+                LoadAsync(dbObj1, dbi, currentDb, isStructQuery, selectedDatabase);
+            }
+            catch (Exception exception)
+            {
+                new FrmError(exception).ShowDialog(this);
+            }
         }
         #endregion
 
