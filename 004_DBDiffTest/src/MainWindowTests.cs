@@ -34,12 +34,13 @@ namespace DBDiff.Test
             ConfigInstance.SetConfig(config);
 
             // Rows each list shows: left has two tables, right one; the compare lists both tables
-            // (customer differs, orders is only on the left) and the view, which is the same.
+            // (customer differs, orders is only on the left) but not the view, which is the same on
+            // both sides: by default only differences are listed.
             var expected = new Dictionary<string, int>
             {
                 { "Left/Tables", 2 }, { "Left/Views", 1 }, { "Left/Procedures", 0 },
                 { "Right/Tables", 1 }, { "Right/Views", 1 }, { "Right/Procedures", 0 },
-                { "Compare/Tables", 2 }, { "Compare/Views", 1 }, { "Compare/Procedures", 0 }
+                { "Compare/Tables", 2 }, { "Compare/Views", 0 }, { "Compare/Procedures", 0 }
             };
             var errors = new List<string>();
             using (var frmMain = new FrmMain())
@@ -89,10 +90,12 @@ namespace DBDiff.Test
                     if (expected.ContainsKey(key))
                     {
                         Assert.True(expected[key] == rows.Count, key + ": " + rows.Count);
+                        expected.Remove(key);
                     }
                     // A list with rows shows the first row's details.
                     Assert.True(rows.Count == 0 || Descendants(view).OfType<UcItemInfoBase>().Any(), key);
                 }
+                Assert.Empty(expected.Keys);
                 frmMain.Close();
             }
         }
