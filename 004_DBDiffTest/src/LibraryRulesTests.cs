@@ -21,7 +21,8 @@ namespace DBDiff.Test
         [Fact]
         public void SavedServersAndCompareOptionsLoadBack()
         {
-            var config = ConfigLoader.Load(false);
+            var encrypted = DbDiff.WinClient.Program.IsConfigEncrypted;
+            var config = ConfigLoader.Load(encrypted);
             var saved = File.Exists(config.ConfigFile) ? File.ReadAllBytes(config.ConfigFile) : null;
             try
             {
@@ -30,9 +31,10 @@ namespace DBDiff.Test
                 config.RegisteredServers.Add(new RegisteredServer("other", AuthType.Win, string.Empty, string.Empty));
                 var option = config.CompareOptions.CompareOptionsList.First(o => o.Name == "ObjectName");
                 option.Value = "t%";
-                ConfigLoader.Save(false, config);
+                ConfigLoader.Save(encrypted, config);
+                ConfigLoader.Save(encrypted, ConfigLoader.Load(encrypted));
 
-                var loaded = ConfigLoader.Load(false);
+                var loaded = ConfigLoader.Load(encrypted);
 
                 Assert.Equal(new[] { StandIn.Server + "/Sql/dbdiff/dbdiff", "other/Win//" },
                     loaded.RegisteredServers.Select(s => s.Name + "/" + s.AuthType + "/" + s.User + "/" + s.Password));

@@ -1,11 +1,14 @@
 using System.Collections.Concurrent;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DbDiff.Common.Comparer;
+using DbDiff.Common.DataAccess;
 using DbDiff.Common.Helper;
 using DbDiff.Common.Model;
 using DbDiff.WinClient.Forms;
+using DbDiff.WinClient.Forms.DbItems;
 using DbDiff.WinClient.Forms.Status;
 using DbDiff.WinClient.Helper;
 using Xunit;
@@ -46,6 +49,33 @@ namespace DBDiff.Test
                 var pictures = frmStatus.Controls.Find("panelMain", true).Single().Controls.OfType<PictureBox>().ToList();
                 Assert.Equal(ThreadHelper.GetEventInfos(false).Count, pictures.Count);
                 Assert.All(pictures, p => Assert.True(p.Image != null, p.Name));
+            }
+        }
+    
+
+        /// <summary>
+        /// A diff list shows only the objects that differ or are missing (isDifferent false) with
+        /// "show only different" on, and every object with it off.
+        /// </summary>
+        [Fact]
+        public void ShowOnlyDifferentFiltersTheDiffList()
+        {
+            var config = new Config { RegisteredServers = new RegisteredServerList(), CompareOptions = new SqlCompareOptions() };
+            ConfigInstance.SetConfig(config);
+            var diff = new DataSetDiff();
+            diff.dbDiff.Rows.Add("dbo", "changed", "Table", null, true, true, CompareMsg.MsgDifferent, false, false, 1);
+            diff.dbDiff.Rows.Add("dbo", "same", "Table", null, true, true, CompareMsg.MsgSame, true, false, 2);
+            diff.dbDiff.Rows.Add("dbo", "proc", "Procedure", null, true, false, CompareMsg.MsgDb2Missing, false, false, 3);
+            using (var list = new UcDbDiffList("Tables", null, 0))
+            {
+                var grid = (DataGrid)list.Controls.Find("dgDbDiffList", true).Single();
+                foreach (var onlyDifferent in new[] { true, false })
+                {
+                    config.CompareOptions.CompareOptionsList.Single(o => o.Name == "IsShowOnlyDifferent").Value = onlyDifferent.ToString();
+                    list.SetData(diff.dbDiff, "ObjectType = 'Table'", DatabaseObjectTypes.Table);
+                    Assert.Equal(onlyDifferent ? new[] { "changed" } : new[] { "changed", "same" },
+                        ((DataView)grid.DataSource).Cast<DataRowView>().Select(r => r["Name"]).OrderBy(n => n));
+                }
             }
         }
     }

@@ -14,10 +14,10 @@ namespace DbDiff.WinClient
     public static class Program
     {
         /// <summary>
-        /// The settings file is plain XML: an encrypted file read back cannot be encrypted again,
-        /// because the settings read from it have no key. Load and Save must use the same value.
+        /// The settings file, registered servers' passwords included, is stored encrypted. Load and
+        /// Save must use the same value.
         /// </summary>
-        internal const bool IsConfigEncrypted = false;
+        internal const bool IsConfigEncrypted = true;
 
         /// <summary>
         /// The main entry point for the application.

@@ -21,8 +21,10 @@ namespace DbDiff.Common.Helper
    [ DataContract ]
    abstract public class ConfigFileHelper
    {
-       protected byte[] DesKey = new ASCIIEncoding().GetBytes("abcdefgh");
-       protected byte[] DesIv = new ASCIIEncoding().GetBytes("abcdefgh");
+       // Properties, not fields: a Config read back by the DataContractSerializer runs no field
+       // initialisers, and would have no key to encrypt with.
+       protected byte[] DesKey { get { return new ASCIIEncoding().GetBytes("abcdefgh"); } }
+       protected byte[] DesIv { get { return new ASCIIEncoding().GetBytes("abcdefgh"); } }
 
        protected ConfigFileHelper()
 	   {

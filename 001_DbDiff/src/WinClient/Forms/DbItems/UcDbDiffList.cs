@@ -187,7 +187,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 			// Each list filters its own view: the diff table is shared by the lists of every kind.
 			DataView view = new DataView(data);
 			// The caller's filter comes first. For example, "Name = 'x'" becomes "Name = 'x' AND
-			// isDifferent = True " when the option is false.
+			// isDifferent = False " when the option is true.
 			view.RowFilter = filterExpression;
 			if (isDiff(data))
 			{
@@ -209,12 +209,11 @@ namespace DbDiff.WinClient.Forms.DbItems
 		}
 		private string GetFilterExpression()
 		{
-			// The option value is negated before formatting. A true option yields " isDifferent =
-			// False ".
+			// isDifferent is False for objects that differ or are missing. A true option shows only
+			// those, a false one every object.
 			string filterExpression =
-				string.Format (
-				" isDifferent = {0} ",
-				! ConfigInstance.Config.CompareOptions.GetCompareOptionBoolValue ("IsShowOnlyDifferent"));
+				ConfigInstance.Config.CompareOptions.GetCompareOptionBoolValue ("IsShowOnlyDifferent")
+				? " isDifferent = False " : " isDifferent IS NOT NULL ";
 
 			return filterExpression;
 		}
