@@ -95,6 +95,15 @@ namespace ScintillaNet
         }
 
         /// <summary>
+        /// Text set before the control had its window is coloured once it has one.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Colourise();
+        }
+
+        /// <summary>
         /// Colours the keywords of the language "mssql" (T-SQL); other languages stay plain.
         /// </summary>
         internal void Colourise()
