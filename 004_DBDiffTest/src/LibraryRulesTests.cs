@@ -65,6 +65,9 @@ namespace DBDiff.Test
 
             // The stand-in reports version 10.50.
             Assert.Equal(SqlVersionInternal.Sql2008, NewDatabase("", "").SqlVersion);
+            // SQL Server 2005 has no filtered indexes: its index query is its own.
+            Assert.Contains("has_filter", NewDatabase("", "").GetSqlCommand(DatabaseObjectTypes.Index, SqlVersionInternal.Sql2008));
+            Assert.DoesNotContain("has_filter", NewDatabase("", "").GetSqlCommand(DatabaseObjectTypes.Index, SqlVersionInternal.Sql2005));
 
             Assert.Equal(new[] { "a.t1", "a.t2", "b.t1" }, LoadTables("", ""));
             Assert.Equal(new[] { "a.t1", "a.t2" }, LoadTables("a", ""));

@@ -97,7 +97,7 @@ namespace DbDiff.Common.Model
         }
 
         /// <summary>
-        /// The catalog query of an object type (the resource Sql/&lt;type name&gt;.sql) with the
+        /// The catalog query of an object type (the resource Sql/&lt;type name&gt;[.&lt;version&gt;].sql) with the
         /// filter, an "AND ..." fragment, put in place of {0}. A type without a query gives an empty
         /// text, which the loaders skip. The queries read the catalog views of SQL Server 2005 and
         /// later.
@@ -107,7 +107,10 @@ namespace DbDiff.Common.Model
             if (version < SqlVersionInternal.Sql2005)
                 throw new DbDiffException(string.Format("SQL Server version {0} is not supported: the catalog queries need SQL Server 2005 or later.", version));
 
-            using (var stream = typeof(DatabaseInfoBase).Assembly.GetManifestResourceStream("DbDiff.Common.Sql." + DatabaseObjectDictionary.ObjectTypes[type] + ".sql"))
+            var assembly = typeof(DatabaseInfoBase).Assembly;
+            var name = "DbDiff.Common.Sql." + DatabaseObjectDictionary.ObjectTypes[type];
+            // A query written for one version (Index.Sql2005.sql) comes before the common one.
+            using (var stream = assembly.GetManifestResourceStream(name + "." + version + ".sql") ?? assembly.GetManifestResourceStream(name + ".sql"))
             {
                 if (stream == null)
                     return string.Empty;
