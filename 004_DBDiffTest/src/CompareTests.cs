@@ -75,6 +75,7 @@ namespace DBDiff.Test
             Assert.Matches(@"ALTER\s+PROCEDURE\s.*touch", script);
             Assert.Matches(@"(?i)CREATE\s+VIEW\s.*customer_names", script);
             Assert.Matches(@"DROP VIEW \[[^\]]+\]\.\[order_ids\]", script);
+            Assert.Matches(@"ADD\s+CONSTRAINT \[fk_orders_customer\]\s+FOREIGN KEY", script);
         }
 
         [Fact]

@@ -78,11 +78,13 @@ namespace DbDiff.Common.Model
                         sbUpgrade = sbUpgrade.Append(scriptLeft.Script(row.SchemaName, row.Name, type));
                         Logger.Instance.Write("Procedure objects script END", LogEventType.Info);
                         break;
+                    case DatabaseObjectTypes.Table:
+                        // The table itself is not scripted; its differing details are.
+                        sbUpgrade.Append(UpgradeDetails(dv.FindRows(new object[] { row.SchemaName, row.Name })));
+                        break;
                     #region None Executable
 
                     case DatabaseObjectTypes.Database:
-                        break;
-                    case DatabaseObjectTypes.Table:
                         break;
                     case DatabaseObjectTypes.Property:
                         break;
