@@ -2,6 +2,10 @@ using System;
 using System.Diagnostics;
 using DbDiff.Common.Helper;
 using DbDiff.Common.Model;
+using Xunit;
+
+// The program's settings (ConfigInstance) are one for the process: tests that set them run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace DBDiff.Test
 {
