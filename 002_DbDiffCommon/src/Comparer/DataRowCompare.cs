@@ -82,7 +82,7 @@ namespace DbDiff.Common.Comparer
         /// DBNull equals only DBNull. Strings compare case-insensitively unless the case-sensitive
         /// option is set, text columns after RegMatch.
         /// </summary>
-        private bool IsEqual(object value1, object value2, bool isText, bool isCaseSensitive)
+        internal bool IsEqual(object value1, object value2, bool isText, bool isCaseSensitive)
         {
             if (value1 == DBNull.Value || value2 == DBNull.Value)
                 return value1 == value2;

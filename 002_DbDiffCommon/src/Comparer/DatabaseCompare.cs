@@ -207,25 +207,23 @@ namespace DbDiff.Common.Comparer
                 case DatabaseObjectTypes.View:
                 case DatabaseObjectTypes.Function:
                 case DatabaseObjectTypes.Trigger:
-                    result += CompareText(type);
+                    result += CompareText(type, rowCompare);
                     break;
             }
             return result != string.Empty ? differentMsg : CompareMsg.MsgSame;
         }
 
         /// <summary>
-        /// Compares the Details text of the current object after RegMatch, case-insensitively
-        /// unless the case-sensitive option is set.
+        /// Compares the Details text of the current object as rowCompare compares text columns.
         /// </summary>
-        private string CompareText(DatabaseObjectTypes type)
+        private string CompareText(DatabaseObjectTypes type, DataRowCompare rowCompare)
         {
             DataRow left = DatabaseInfoBaseLeft.DatabaseDataSets.Details.FindBySchemaNameName(CurrentOwner, CurrentName);
             DataRow right = DatabaseInfoBaseRight.DatabaseDataSets.Details.FindBySchemaNameName(CurrentOwner, CurrentName);
             string text1 = left == null ? string.Empty : Convert.ToString(left["Text"]);
             string text2 = right == null ? string.Empty : Convert.ToString(right["Text"]);
 
-            StringComparison comparison = IsOption(OptionNames.IsCaseSensitive) ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
-            if (string.Equals(RegMatch.Replace(text1), RegMatch.Replace(text2), comparison))
+            if (rowCompare.IsEqual(text1, text2, true, IsOption(OptionNames.IsCaseSensitive)))
                 return string.Empty;
 
             Diff.dbDiffDetails.AdddbDiffDetailsRow(CurrentOwner, CurrentName, string.Empty, string.Empty, CompareMsg.MsgDifferent, "Text",
