@@ -21,7 +21,8 @@ namespace DBDiff.Test
         /// <summary>
         /// cmp_left and cmp_right differ in customer's columns (email only left, code int/bigint,
         /// name NOT NULL/NULL), an index on product, a foreign key on orders, a check on item,
-        /// the text of procedure touch, and a view on each side only; same_table is equal.
+        /// the text of procedure touch and rule r_qty, a view on each side only and default d_city
+        /// on the left only; same_table is equal.
         /// </summary>
         private static Databases LoadAndCompare()
         {
@@ -40,6 +41,9 @@ namespace DBDiff.Test
                 "CREATE TABLE item (id int PRIMARY KEY, qty int);" +
                 "CREATE PROCEDURE touch() LANGUAGE sql AS $$ UPDATE item SET qty = 2 $$;" +
                 "CREATE VIEW order_ids AS SELECT id FROM orders;");
+            StandIn.Execute("cmp_left", "INSERT INTO dbo.rules_and_defaults VALUES ('dbo', 'r_qty', 'R', 'CREATE RULE r_qty AS @value >= 0'), " +
+                "('dbo', 'd_city', 'D', 'CREATE DEFAULT d_city AS ''Oslo''')");
+            StandIn.Execute("cmp_right", "INSERT INTO dbo.rules_and_defaults VALUES ('dbo', 'r_qty', 'R', 'CREATE RULE r_qty AS @value > 0')");
             var databases = new Databases();
             databases.DatabaseLeft.Connect(StandIn.RegisteredServer(), "cmp_left");
             databases.DatabaseRight.Connect(StandIn.RegisteredServer(), "cmp_right");
@@ -55,7 +59,7 @@ namespace DBDiff.Test
 
             Assert.Equal(new[]
                 {
-                    "Procedure touch: Different", "Table customer: Different", "Table item: Check const. different",
+                    "Default d_city: Db2 missing", "Procedure touch: Different", "Rule r_qty: Different", "Table customer: Different", "Table item: Check const. different",
                     "Table orders: Foreing key different", "Table product: Index different",
                     "View customer_names: Db2 missing", "View order_ids: Db1 missing"
                 },
@@ -63,6 +67,8 @@ namespace DBDiff.Test
             Assert.Contains(diff.dbDiff.Select("isDifferent = true"), r => (string)r["Name"] == "same_table");
             Assert.Equal(new[] { "code", "email", "name" },
                 diff.dbDiffDetails.Select("Name = 'customer'").Select(r => (string)r["FieldName"]).Distinct().OrderBy(n => n));
+            var rule = diff.dbDiffDetails.Select("Name = 'r_qty'").Single();
+            Assert.Equal(new[] { "CREATE RULE r_qty AS @value >= 0", "CREATE RULE r_qty AS @value > 0" }, new[] { rule["Value1"], rule["Value2"] });
         }
 
         [Fact]

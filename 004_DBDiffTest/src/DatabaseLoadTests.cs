@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using DbDiff.Common.Helper;
 using DbDiff.Common.Model;
@@ -43,12 +42,7 @@ namespace DBDiff.Test
         private static readonly Lazy<bool> created = new Lazy<bool>(() =>
         {
             StandIn.CreateDatabase(DatabaseName, Script);
-            using (var connection = new SqlConnection(DatabaseConnectString.GetConnectString(StandIn.Server, DatabaseName, StandIn.User, StandIn.Password, AuthType.Sql)))
-            using (var command = new SqlCommand(RulesAndDefaults, connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            StandIn.Execute(DatabaseName, RulesAndDefaults);
             return true;
         });
 

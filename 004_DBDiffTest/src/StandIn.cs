@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using DbDiff.Common.Helper;
 using DbDiff.Common.Model;
@@ -48,6 +49,20 @@ namespace DBDiff.Test
             Psql("postgres", "DROP DATABASE IF EXISTS \"" + name + "\" WITH (FORCE);");
             Psql("postgres", "CREATE DATABASE \"" + name + "\";");
             Psql(name, postgresSql);
+        }
+
+        /// <summary>
+        /// Runs <paramref name="sql"/> in <paramref name="database"/> through the stand-in, which first
+        /// makes its catalog there (dbo.rules_and_defaults among it).
+        /// </summary>
+        public static void Execute(string database, string sql)
+        {
+            using (var connection = new SqlConnection(DatabaseConnectString.GetConnectString(Server, database, User, Password, AuthType.Sql)))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
         }
 
         private static void Psql(string database, string sql)

@@ -80,7 +80,8 @@ namespace DbDiff.Common.Comparer
         #endregion
 
         /// <summary>
-        /// Compares every object kind the options enable. isDifferent is stored false for objects
+        /// Compares every object kind the options enable, and rules and defaults, which no option
+        /// names. isDifferent is stored false for objects
         /// that differ or are missing on one side and true for equal ones, as the diff lists and
         /// DatabaseUpgrade select them.
         /// </summary>
@@ -117,6 +118,8 @@ namespace DbDiff.Common.Comparer
                 CompareObjects(DatabaseObjectTypes.Function, (int)DataRowCompareIndex.Procedure, CompareMsg.MsgDifferent);
             if (IsOption(OptionNames.CompareTrigger))
                 CompareObjects(DatabaseObjectTypes.Trigger, (int)DataRowCompareIndex.Procedure, CompareMsg.MsgDifferent);
+            CompareObjects(DatabaseObjectTypes.Rule, (int)DataRowCompareIndex.Rule, CompareMsg.MsgDifferent);
+            CompareObjects(DatabaseObjectTypes.Default, (int)DataRowCompareIndex.Default, CompareMsg.MsgDifferent);
 
             if (OnEnd != null) OnEnd(this, new CompareResultEventArgs());
         }
@@ -183,7 +186,7 @@ namespace DbDiff.Common.Comparer
         /// <summary>
         /// Compares an object present on both sides: its own row, then for tables the columns,
         /// indexes, foreign keys and check constraints (new comparers per table, since they
-        /// collect their messages), for procedures, views, functions and triggers the text.
+        /// collect their messages), for procedures, views, functions, triggers, rules and defaults the text.
         /// </summary>
         private string CompareExisting(DatabaseObjectTypes type, DataRow left, DataRow right, int compareIndex, string differentMsg)
         {
@@ -207,6 +210,8 @@ namespace DbDiff.Common.Comparer
                 case DatabaseObjectTypes.View:
                 case DatabaseObjectTypes.Function:
                 case DatabaseObjectTypes.Trigger:
+                case DatabaseObjectTypes.Rule:
+                case DatabaseObjectTypes.Default:
                     result += CompareText(type, rowCompare);
                     break;
             }

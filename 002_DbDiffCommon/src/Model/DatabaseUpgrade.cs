@@ -90,6 +90,8 @@ namespace DbDiff.Common.Model
                         break;
                     case DatabaseObjectTypes.Rule:
                         break;
+                    case DatabaseObjectTypes.Default:
+                        break;
                     case DatabaseObjectTypes.Server:
                         break;
                     case DatabaseObjectTypes.UDT:
