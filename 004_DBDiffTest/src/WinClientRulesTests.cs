@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -11,6 +13,7 @@ using DbDiff.WinClient.Forms;
 using DbDiff.WinClient.Forms.DbItems;
 using DbDiff.WinClient.Forms.Status;
 using DbDiff.WinClient.Helper;
+using ScintillaNet;
 using Xunit;
 
 namespace DBDiff.Test
@@ -29,9 +32,7 @@ namespace DBDiff.Test
         public void LoadDialogMarksEveryStepAndLeavesTheDatabaseLoaded()
         {
             StandIn.CreateDatabase("winclient_steps", "CREATE TABLE item (id int PRIMARY KEY, name varchar(20));");
-            var config = new Config { ConfigFile = Path.GetTempFileName(), RegisteredServers = new RegisteredServerList(), CompareOptions = new SqlCompareOptions() };
-            config.SetDefaults();
-            ConfigInstance.SetConfig(config);
+            NewConfig();
             var raised = new ConcurrentBag<string>();
             using (var frmMain = new FrmMain())
             using (var frmStatus = new FrmItemLoadStatus())
@@ -78,5 +79,178 @@ namespace DBDiff.Test
                 }
             }
         }
+
+        #region Dialogs and views
+
+        /// <summary>
+        /// A registered server lands in the settings once: the same server, authentication and
+        /// user again adds nothing, and with Windows authentication the typed password plays no part.
+        /// </summary>
+        [Fact]
+        public void RegisterServerAddsEachServerOnce()
+        {
+            var config = NewConfig();
+            foreach (var (authentication, password) in new[] { ("RBsql_auth", "a"), ("RBsql_auth", "a"), ("RBwindows_auth", "a"), ("RBwindows_auth", "b") })
+            {
+                using (var form = new FrmRegisterServer())
+                {
+                    form.Show();
+                    Find<ComboBox>(form, "CBserver").Text = StandIn.Server;
+                    Find<TextBox>(form, "TBuser_name").Text = StandIn.User;
+                    Find<TextBox>(form, "TBpassword").Text = password;
+                    Find<RadioButton>(form, authentication).Checked = true;
+                    Find<Button>(form, "btnOk").PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+            }
+            Assert.Equal(new[] { AuthType.Sql, AuthType.Win }, config.RegisteredServers.Select(s => s.AuthType).ToArray());
+        }
+
+        /// <summary>
+        /// A changed compare option reaches the settings on OK and asks for a recompare; Reset,
+        /// once confirmed, brings it back to its default.
+        /// </summary>
+        [Fact]
+        public void OptionsOkStoresAChangedOptionAndResetRestoresIt()
+        {
+            var config = NewConfig();
+            using (var form = new FrmOptionsX())
+            using (var confirm = new Timer { Interval = 200 })
+            {
+                form.Show();
+                Find<CheckBox>(form, "chkIsCaseSensitive").Checked = true;
+                Find<Button>(form, "btnOk").PerformClick();
+
+                Assert.Equal("true", config.CompareOptions.GetCompareOptionValue("IsCaseSensitive"));
+                Assert.True(form.Recompare);
+
+                // Reset asks "Are you sure?" in a message box: answer yes.
+                confirm.Tick += (sender, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                        box.DialogResult = DialogResult.Yes;
+                };
+                confirm.Start();
+                Find<Button>(form, "btnReset").PerformClick();
+
+                Assert.Equal("false", config.CompareOptions.GetCompareOptionValue("IsCaseSensitive"));
+                Assert.False(Find<CheckBox>(form, "chkIsCaseSensitive").Checked);
+            }
+        }
+
+        /// <summary>
+        /// The error dialog shows the message, and the message and stack of the inner exception.
+        /// </summary>
+        [Fact]
+        public void ErrorDialogShowsTheInnerException()
+        {
+            Exception error = null;
+            try
+            {
+                try
+                {
+                    throw new InvalidOperationException("inner cause");
+                }
+                catch (Exception inner)
+                {
+                    throw new DbDiffClientException("ERROR: register server", inner);
+                }
+            }
+            catch (Exception exception)
+            {
+                error = exception;
+            }
+            using (var form = new FrmError(error))
+            {
+                form.Show();
+                Assert.Equal("ERROR: register server", Find<TextBox>(form, "txtMessage").Text);
+                string description = Find<TextBox>(form, "txtDescription").Text;
+                Assert.Contains("Message: inner cause", description);
+                Assert.Contains("Stacktrace: " + error.InnerException.StackTrace, description);
+            }
+        }
+
+        /// <summary>
+        /// Select All then Copy in the code viewer's context menu puts the whole text on the clipboard.
+        /// </summary>
+        [Fact]
+        public void CodeViewerCopiesTheWholeText()
+        {
+            const string text = "CREATE VIEW v AS SELECT 1 AS one";
+            using (var form = new Form())
+            using (var viewer = new UcCodeColorize())
+            {
+                form.Controls.Add(viewer);
+                form.Show();
+                viewer.SetText(text);
+                Clipboard.Clear();
+                var menu = MainWindowTests.Descendants(viewer).OfType<Scintilla>().Single().ContextMenu.MenuItems.Cast<MenuItem>().ToList();
+                menu.Single(m => m.Text == "Select &All").PerformClick();
+                menu.Single(m => m.Text == "Cop&y").PerformClick();
+
+                Assert.Equal(text, Clipboard.GetText());
+            }
+        }
+
+        /// <summary>
+        /// The Window... button of a compared object's code view opens that object in its own window.
+        /// </summary>
+        [Fact]
+        public void WindowButtonOpensTheObjectInItsOwnWindow()
+        {
+            StandIn.CreateDatabase("winclient_item", "CREATE VIEW item_names AS SELECT 'a'::text AS name;");
+            NewConfig();
+            var databases = new Databases();
+            databases.DatabaseLeft.Connect(StandIn.RegisteredServer(), "winclient_item");
+            databases.DatabaseRight.Connect(StandIn.RegisteredServer(), "winclient_item");
+            databases.GetDatabaseObjects(new SqlCompareOptions());
+            databases.CompareDataBases();
+            var row = databases.Diff.dbDiff.Select("Name = 'item_names'").Single();
+            var shown = new List<string>();
+            using (var form = new Form())
+            using (var info = new UcExecDiffInfo(row, databases, true, DatabaseObjectTypes.View))
+            using (var close = new Timer { Interval = 200 })
+            {
+                close.Tick += (sender, e) =>
+                {
+                    foreach (var window in Application.OpenForms.OfType<frmItemInfoForm>().ToList())
+                    {
+                        var controls = MainWindowTests.Descendants(window).ToList();
+                        shown.AddRange(controls.OfType<UcExecDiffInfo>().Select(c => c.Name));
+                        shown.AddRange(controls.OfType<RichTextBox>().Select(t => t.Text));
+                        window.Close();
+                    }
+                };
+                form.Controls.Add(info);
+                form.Show();
+                close.Start();
+                Find<Button>(info, "btnOpenWindow").PerformClick();
+            }
+            Assert.Equal(3, shown.Count);
+            Assert.Equal("UcExecDiffInfo", shown[0]);
+            Assert.All(shown.Skip(1), text => Assert.Matches(@"(?i)CREATE\s+VIEW\s+\S*item_names", text));
+        }
+
+        #endregion
+
+        #region Helpers
+
+        /// <summary>
+        /// New settings with their defaults, saved to a file of its own, as the program's settings.
+        /// </summary>
+        private static Config NewConfig()
+        {
+            var config = new Config { ConfigFile = Path.GetTempFileName(), RegisteredServers = new RegisteredServerList(), CompareOptions = new SqlCompareOptions() };
+            config.SetDefaults();
+            ConfigInstance.SetConfig(config);
+            return config;
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        #endregion
     }
 }
