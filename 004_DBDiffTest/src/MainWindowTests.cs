@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DbDiff.Common.Comparer;
@@ -29,9 +28,7 @@ namespace DBDiff.Test
             StandIn.CreateDatabase("main_right",
                 "CREATE TABLE customer (id int PRIMARY KEY, name varchar(80) NOT NULL);" +
                 "CREATE VIEW customer_names AS SELECT name FROM customer;");
-            var config = new Config { ConfigFile = Path.GetTempFileName(), RegisteredServers = new RegisteredServerList(), CompareOptions = new SqlCompareOptions() };
-            config.SetDefaults();
-            ConfigInstance.SetConfig(config);
+            WinClientRulesTests.NewConfig();
 
             // Rows each list shows: left has two tables, right one; the compare lists both tables
             // (customer differs, orders is only on the left) but not the view, which is the same on

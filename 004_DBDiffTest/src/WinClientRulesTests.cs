@@ -238,7 +238,7 @@ namespace DBDiff.Test
         /// <summary>
         /// New settings with their defaults, saved to a file of its own, as the program's settings.
         /// </summary>
-        private static Config NewConfig()
+        internal static Config NewConfig()
         {
             var config = new Config { ConfigFile = Path.GetTempFileName(), RegisteredServers = new RegisteredServerList(), CompareOptions = new SqlCompareOptions() };
             config.SetDefaults();
