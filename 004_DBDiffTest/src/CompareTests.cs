@@ -160,6 +160,32 @@ namespace DBDiff.Test
             Assert.Equal(new[] { "Procedure p: Different" }, Describe(changed.dbDiff.Select()));
         }
 
+        /// <summary>
+        /// A disabled check and a disabled, untrusted foreign key are scripted as valid ALTER TABLE
+        /// statements on the table: WITH NOCHECK ADD, then NOCHECK CONSTRAINT for the key.
+        /// </summary>
+        [Fact]
+        public void DisabledChecksAndKeysAreScriptedAsAlterTableOnTheTable()
+        {
+            var database = new DatabaseInfo();
+            var ds = database.DatabaseObjects.DatabaseInfo.DatabaseDataSets;
+            var table = ds._Table.Rows.Add("dbo", "t");
+            table["TableHasForeignKey"] = table["TableHasCheckCnst"] = true;
+            AddField(ds, "t", "id", "int", 4);
+            // SchemaName TableName Name NoName CnsIsDisabled CnsIsNotTrusted CnsNotForReplication Id GeneratedName UsesDatabaseCollation Definition
+            ds.Check.Rows.Add("dbo", "t", "ck_t", false, true, true, false, 1, null, null, "([id]>(0))");
+            // SchemaName TableName Name RSchema RTableName FkeyCnstIsDisabled FkeyDeleteCascade FkeyUpdateCascade FkeyCnstIsColumn
+            // FkeyCnstIsNotTrusted FkeyCnstIsNotForReplication NoName GeneratedName
+            ds.Foreign.Rows.Add("dbo", "t", "fk_t", "dbo", "r", true, false, false, null, true, false, false, null);
+            ds.ForeignKey.Rows.Add("dbo", "t", "fk_t", "id", "id", 1);
+
+            string script = new SqlScripting(database).ScriptTable("dbo", "t");
+
+            Assert.Contains("ALTER TABLE [dbo].[t] WITH NOCHECK ADD CONSTRAINT ck_t CHECK ([id]>(0))", script);
+            Assert.Matches(@"ALTER TABLE \[dbo\]\.\[t\] WITH NOCHECK ADD\s+CONSTRAINT \[fk_t\]\s+FOREIGN KEY", script);
+            Assert.Contains("ALTER TABLE [dbo].[t] NOCHECK CONSTRAINT [fk_t]", script);
+        }
+
         #endregion
 
         #region Helpers

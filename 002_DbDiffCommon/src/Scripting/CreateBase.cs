@@ -70,15 +70,15 @@ namespace DbDiff.Common.Scripting
 		internal const string cmdWith = "WITH";
 		internal const string cmdCheck = "CHECK";
 		internal const string cmdCheckWithNoCheckAddCheck = "WITH NOCHECK ADD CHECK";
-		internal const string cmdAddWithNoCheckAddConstraint = "ADD WITH NOCHECK ADD CONSTRAINT";
+		internal const string cmdAddWithNoCheckAddConstraint = "WITH NOCHECK ADD CONSTRAINT";
 		internal const string cmdReferences = "REFERENCES";
 		internal const string cmdOnDelete = "ON DELETE";
 		internal const string cmdOnUpdate = "ON UPDATE";
 		internal const string cmdCascade = "CASCADE";
 		internal const string cmdNoAction = "NO ACTION";
 		internal const string cmdAdd = "ADD";
-		internal const string cmdNoCheck = "NO CHECK";
-		internal const string cmdWithNoCheck = "WITH NO CHECK";
+		internal const string cmdNoCheck = "NOCHECK";
+		internal const string cmdWithNoCheck = "WITH NOCHECK";
 		internal const string cmdDrop = "DROP";
 		internal const string cmdVarcharMax = "max";
 
@@ -350,7 +350,7 @@ namespace DbDiff.Common.Scripting
 			}
 			else
 			{
-				currentScript.afterCreateForAlter.AddCommandTerminator(AddCheckConstraintNoCheck(Schema, Name, ir, text));
+				currentScript.afterCreateForAlter.AddCommandTerminator(AddCheckConstraintNoCheck(Schema, TableName, ir, text));
 			}
 		}
 
@@ -595,7 +595,7 @@ namespace DbDiff.Common.Scripting
 		public CreateForeignKey(string schema, string tableName, string foreignKeyName, DatabaseDataSets dtObjects, bool isOnlyScript, SqlScriptingOption scrOption)
 			: base(schema, tableName, foreignKeyName, dtObjects, scrOption)
 		{
-			onlyScript = true;
+			onlyScript = isOnlyScript;
 		}
 
 		public CreateTable sqlScript
@@ -665,7 +665,7 @@ namespace DbDiff.Common.Scripting
             if (ir.FkeyCnstIsDisabled | ir.FkeyCnstIsNotTrusted | alter | this.scrOption.Create)
             {
                 #region alter part
-                AddRow(string.Format("{0} {1} {2} {3} {4}", cmdAlter, cmdTable, QuoteName(Schema, TableName), cmdAdd, ir.FkeyCnstIsNotTrusted ? cmdWithNoCheck : string.Empty));
+                AddRow(string.Format("{0} {1} {2} {4} {3}", cmdAlter, cmdTable, QuoteName(Schema, TableName), cmdAdd, ir.FkeyCnstIsNotTrusted ? cmdWithNoCheck : string.Empty));
                 alter = true;
                 #endregion
             }
@@ -702,7 +702,7 @@ namespace DbDiff.Common.Scripting
                 currentScript.afterCreateForAlter.AddCommandTerminator(string.Empty);
                 // Enables or disables the constraint after it is added, matching its state in the
                 // source database.
-                currentScript.afterCreateForAlter.AddRow(string.Format("{0} {1} {2} {3} {4}{5}", cmdAlter, cmdTable, QuoteName(Schema, TableName), ir.FkeyCnstIsDisabled ? cmdWithNoCheck : cmdCheck, string.Format("CONSTRAINT {0}", QuoteName(ir.Name)), "\r\nGO"));
+                currentScript.afterCreateForAlter.AddRow(string.Format("{0} {1} {2} {3} {4}{5}", cmdAlter, cmdTable, QuoteName(Schema, TableName), ir.FkeyCnstIsDisabled ? cmdNoCheck : cmdCheck, string.Format("CONSTRAINT {0}", QuoteName(ir.Name)), "\r\nGO"));
             }
             else
             {
