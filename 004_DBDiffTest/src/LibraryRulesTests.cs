@@ -29,6 +29,7 @@ namespace DBDiff.Test
                 config.RegisteredServers.Clear();
                 config.RegisteredServers.Add(StandIn.RegisteredServer());
                 config.RegisteredServers.Add(new RegisteredServer("other", AuthType.Win, string.Empty, string.Empty));
+                config.RegisteredServers.Add(new RegisteredServer("q&a", AuthType.Sql, "o'neil", "<\"&>"));
                 var option = config.CompareOptions.CompareOptionsList.First(o => o.Name == "ObjectName");
                 option.Value = "t%";
                 ConfigLoader.Save(encrypted, config);
@@ -36,13 +37,15 @@ namespace DBDiff.Test
 
                 var loaded = ConfigLoader.Load(encrypted);
 
-                Assert.Equal(new[] { StandIn.Server + "/Sql/dbdiff/dbdiff", "other/Win//" },
+                Assert.Equal(new[] { StandIn.Server + "/Sql/dbdiff/dbdiff", "other/Win//", "q&a/Sql/o'neil/<\"&>" },
                     loaded.RegisteredServers.Select(s => s.Name + "/" + s.AuthType + "/" + s.User + "/" + s.Password));
                 var reloaded = loaded.CompareOptions.CompareOptionsList.First(o => o.Name == "ObjectName");
                 Assert.Equal("t%", reloaded.Value);
                 Assert.Equal(new object[] { option.Label, option.UIType, option.Visible, option.Reload, option.Recompare, option.RowNumber },
                     new object[] { reloaded.Label, reloaded.UIType, reloaded.Visible, reloaded.Reload, reloaded.Recompare, reloaded.RowNumber });
                 Assert.Equal(config.CompareOptions.CompareOptionsList.Count, loaded.CompareOptions.CompareOptionsList.Count);
+                // What cannot be serialized fails, rather than passing its error text off as XML.
+                Assert.ThrowsAny<Exception>(() => SerializationHelper.XmlSerialize(new System.Threading.Thread(() => { })));
             }
             finally
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -239,8 +240,8 @@ namespace DbDiff.Common.Helper
         /// <param name="config"></param>
         public static void Save(bool isEncrypted, Config config)
         {
-            // The XML is built by hand. Element and key names here must match the paths and keys
-            // that Load reads.
+            // The XML is built by hand, with attribute values escaped. Element and key names here
+            // must match the paths and keys that Load reads.
             try
             {
                 StringBuilder sb = new StringBuilder(string.Empty);
@@ -261,13 +262,13 @@ namespace DbDiff.Common.Helper
                 foreach (RegisteredServer server in config.RegisteredServers)
                 {
                     sb.Append("\t\t<server name=\"");
-                    sb.Append(server.Name);
+                    sb.Append(SecurityElement.Escape(server.Name));
                     sb.Append("\" authtype=\"");
                     sb.Append(server.AuthType);
                     sb.Append("\" user=\"");
-                    sb.Append(server.User);
+                    sb.Append(SecurityElement.Escape(server.User));
                     sb.Append("\" password=\"");
-                    sb.Append(server.Password);
+                    sb.Append(SecurityElement.Escape(server.Password));
                     sb.Append("\" />\n");
                 }
                 sb.Append("\t</servers>\n");
@@ -276,29 +277,29 @@ namespace DbDiff.Common.Helper
                 // restored by the next Load.
                 if (config.Database1 != null && config.Database1.IsConnected)
                 {
-                    sb.Append("\t\t<database1 name=\"" + config.Database1.Name + "\" >\n");
+                    sb.Append("\t\t<database1 name=\"" + SecurityElement.Escape(config.Database1.Name) + "\" >\n");
                     sb.Append("\t\t<server name=\"");
-                    sb.Append(config.Database1.Server.Name);
+                    sb.Append(SecurityElement.Escape(config.Database1.Server.Name));
                     sb.Append("\" authtype=\"");
                     sb.Append(config.Database1.Server.AuthType);
                     sb.Append("\" user=\"");
-                    sb.Append(config.Database1.Server.User);
+                    sb.Append(SecurityElement.Escape(config.Database1.Server.User));
                     sb.Append("\" password=\"");
-                    sb.Append(config.Database1.Server.Password);
+                    sb.Append(SecurityElement.Escape(config.Database1.Server.Password));
                     sb.Append("\" />\n");
                     sb.Append("\t\t</database1>\n");
                 }
                 if (config.Database2 != null && config.Database2.IsConnected)
                 {
-                    sb.Append("\t\t<database2 name=\"" + config.Database2.Name + "\" >\n");
+                    sb.Append("\t\t<database2 name=\"" + SecurityElement.Escape(config.Database2.Name) + "\" >\n");
                     sb.Append("\t\t<server name=\"");
-                    sb.Append(config.Database2.Server.Name);
+                    sb.Append(SecurityElement.Escape(config.Database2.Server.Name));
                     sb.Append("\" authtype=\"");
                     sb.Append(config.Database2.Server.AuthType);
                     sb.Append("\" user=\"");
-                    sb.Append(config.Database2.Server.User);
+                    sb.Append(SecurityElement.Escape(config.Database2.Server.User));
                     sb.Append("\" password=\"");
-                    sb.Append(config.Database2.Server.Password);
+                    sb.Append(SecurityElement.Escape(config.Database2.Server.Password));
                     sb.Append("\" />\n");
                     sb.Append("\t\t</database2>\n");
                 }

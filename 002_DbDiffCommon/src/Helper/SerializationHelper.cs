@@ -6,8 +6,8 @@ using System.IO;
 namespace DbDiff.Common.Helper
 {
     /// <summary>
-    /// The serialize methods return the exception text instead of throwing, so callers cannot tell
-    /// a failure from XML by the type of the result.
+    /// The serialize methods throw when an object cannot be serialized, so a failure never
+    /// passes for XML.
     /// </summary>
     public class SerializationHelper
     {
@@ -33,9 +33,9 @@ namespace DbDiff.Common.Helper
                     ret += string.Format("</{0}>", parameterName);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ret = ex.ToString();
+                throw;
             }
 
             return ret;
@@ -66,9 +66,9 @@ namespace DbDiff.Common.Helper
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ret = ex.ToString();
+                throw;
             }
             return ret;
         }
