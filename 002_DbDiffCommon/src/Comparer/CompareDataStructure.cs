@@ -93,7 +93,7 @@ namespace DbDiff.Common.Comparer
                 }
                 else
                 {
-                    errorString += (errorString != string.Empty ? "," : string.Empty) + string.Format("Field missing(Db1):{0}", cmp.CurrentField);
+                    errorString += (errorString != string.Empty ? "," : string.Empty) + string.Format("Field missing(Db2):{0}", cmp.CurrentField);
                     this.AddDiff("Db2 missing");
                 }
             }
@@ -118,7 +118,7 @@ namespace DbDiff.Common.Comparer
             foreach (var rowView in missingRows)
             {
                 cmp.CurrentField = Convert.ToString(rowView.Row.ItemArray[(int)rowColumnName]);
-                errorString += (errorString != string.Empty ? "," : string.Empty) + string.Format("Field missing(Db2):{0}", cmp.CurrentField);
+                errorString += (errorString != string.Empty ? "," : string.Empty) + string.Format("Field missing(Db1):{0}", cmp.CurrentField);
                 this.AddDiff("Db1 missing");
             }
         }
@@ -130,7 +130,9 @@ namespace DbDiff.Common.Comparer
         public virtual string Compare()
         {
             // Left runs first, so messages about matched rows come before the missing-in-Db1
-            // entries.
+            // entries. Each call starts a new message list, as child comparers are called once per
+            // matched row.
+            errorString = string.Empty;
             this.CompareLeft();
             this.CompareRight();
             return errorString;

@@ -26,7 +26,8 @@ namespace DbDiff.Common.Comparer
         {
             // cmp.CurrentField holds the matched foreign key name here. fld.Compare then
             // overwrites it with key values while it runs.
-            errorString += (errorString != string.Empty ? "," : string.Empty) + fld.Compare(cmp.CurrentField);
+            string keys = fld.Compare(cmp.CurrentField);
+            errorString += (errorString != string.Empty && keys != string.Empty ? "," : string.Empty) + keys;
         }
     }
 }

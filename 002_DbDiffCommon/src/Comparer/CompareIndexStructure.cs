@@ -26,7 +26,8 @@ namespace DbDiff.Common.Comparer
         {
             // cmp.CurrentField holds the matched index name here. Fields.Compare then overwrites
             // it with column values while it runs.
-            errorString += (errorString != string.Empty ? "," : string.Empty) + Fields.Compare(cmp.CurrentField);
+            string fields = Fields.Compare(cmp.CurrentField);
+            errorString += (errorString != string.Empty && fields != string.Empty ? "," : string.Empty) + fields;
         }
     }
 }
