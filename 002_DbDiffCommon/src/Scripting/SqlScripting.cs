@@ -60,7 +60,7 @@ namespace DbDiff.Common.Scripting
         /// <summary>
         /// These patterns turn a stored CREATE into ALTER. Group 1 captures only the CREATE word,
         /// so the rest of the header is kept, and \s* also accepts no space between the words. Only
-        /// these four object types have an entry.
+        /// these object types have an entry; replication procedures share the procedure pattern.
         /// </summary>
         static SqlScripting()
         {
@@ -74,6 +74,7 @@ namespace DbDiff.Common.Scripting
                                                                   RegexOptions.IgnoreCase | RegexOptions.Multiline));
                 regexList.Add(DatabaseObjectTypes.Function, new Regex("(create)\\s*func(?:tion)?",
                                                                       RegexOptions.IgnoreCase | RegexOptions.Multiline));
+                regexList.Add(DatabaseObjectTypes.ReplicationProcedure, regexList[DatabaseObjectTypes.Procedure]);
             }
         }
 
