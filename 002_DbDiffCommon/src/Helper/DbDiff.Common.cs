@@ -213,6 +213,7 @@ namespace DbDiff.Common.Helper
             IsRulesVisible = DiffClientDefaults.ISRULESVISIBLE;
             IsDefaultsVisible = DiffClientDefaults.ISDEFAULTSVISIBLE;
             IsUDTVisible = DiffClientDefaults.ISUDTSVISIBLE;
+            IsSynonymVisible = DiffClientDefaults.ISSYNONYMSVISIBLE;
 
 
         }
@@ -263,6 +264,7 @@ namespace DbDiff.Common.Helper
         public static bool ISRULESVISIBLE = true;
         public static bool ISDEFAULTSVISIBLE = true;
         public static bool ISUDTSVISIBLE = true;
+        public static bool ISSYNONYMSVISIBLE = true;
 	
     }
 
@@ -311,6 +313,8 @@ namespace DbDiff.Common.Helper
 
         public void Write(System.Exception exception) 
         {
+            if ((logLevel & (LogLevel)LogEventType.Error) == 0)
+                return;
             StringBuilder message = new StringBuilder(string.Empty);
             message.Append("Exception\n");
             message.Append("Message: ");
@@ -322,6 +326,7 @@ namespace DbDiff.Common.Helper
             if (logLevel == LogLevel.Full)
             {
                 message.Append("Inner exceptions\n");
+                exception = exception.InnerException;
                 while (exception != null) 
                 {
                     message.Append("\tException\n");
@@ -357,7 +362,7 @@ namespace DbDiff.Common.Helper
                     {
                         textWriter = File.AppendText(logFile);
                     }
-					message = DateTime.Now.ToString("yyyy.MM.dd hh:mm:ss") + "\t" + eventType + "\t" + message;
+					message = DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + "\t" + eventType + "\t" + message;
 					textWriter.WriteLine(message);
                     textWriter.Close();
                 }

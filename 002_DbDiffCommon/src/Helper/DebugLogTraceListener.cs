@@ -66,10 +66,9 @@ namespace DbDiff.Common.Helper
 		/// <param name="message">The message.</param>
 		public override void Write(string message)
 		{
-			// The format uses "hh", a 12-hour clock with no AM/PM marker, so a message written at
-			// 1 in the morning and one at 1 in the afternoon carry the same time text. Change the
-			// format here and in WriteLine together.
-			message = System.DateTime.Now.ToString("yyyy.MM.dd hh:mm:ss") + "\t" + message;
+			// The format uses "HH", a 24-hour clock, so morning and afternoon times differ. Change
+			// the format here and in WriteLine together.
+			message = System.DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + "\t" + message;
 			base.Write(message);
 		}
 		/// <summary>
@@ -80,7 +79,7 @@ namespace DbDiff.Common.Helper
 		{
 			// Same prefix as Write. WriteLine builds its own prefix instead of calling Write, so
 			// each line gets exactly one timestamp.
-			message = System.DateTime.Now.ToString("yyyy.MM.dd hh:mm:ss") + "\t" + message;
+			message = System.DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss") + "\t" + message;
 			base.WriteLine(message);
 		}
 	}
