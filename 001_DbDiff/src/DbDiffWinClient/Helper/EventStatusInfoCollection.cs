@@ -10,7 +10,7 @@ namespace DbDiff.DbDiffWinClient.Helper
 
         #region Standard Properties / Methods
         /// <summary>
-        /// Keys in the order Add was called, kept beside the hashtable because Hashtable enumerates
+        /// Keys in the order they were added, kept beside the hashtable because Hashtable enumerates
         /// in hash order, not insertion order.
         /// </summary>
         protected ArrayList innerKeys;
@@ -173,6 +173,7 @@ namespace DbDiff.DbDiffWinClient.Helper
         public void Remove(string key)
         {
             innerHash.Remove(key);
+            innerKeys.Remove(key);
         }
 
         void IDictionary.Remove(object key)
@@ -198,6 +199,7 @@ namespace DbDiff.DbDiffWinClient.Helper
         public void Clear()
         {
             innerHash.Clear();
+            innerKeys.Clear();
         }
         /// <summary>
         /// Adds an EventStatusInfo to the list
@@ -239,7 +241,14 @@ namespace DbDiff.DbDiffWinClient.Helper
             // Hashtable returns null for a missing key instead of throwing, and casting null
             // succeeds, so a missing key yields null.
             get { return (EventStatusInfo)innerHash[key]; }
-            set {innerHash[key] = value; }
+            set
+            {
+                if (!innerHash.ContainsKey(key))
+                {
+                    innerKeys.Add(key);
+                }
+                innerHash[key] = value;
+            }
     }
 
         object IDictionary.this[object key] {
@@ -274,7 +283,6 @@ namespace DbDiff.DbDiffWinClient.Helper
         public void CopyTo(Array array, int index)
         {
             innerHash.CopyTo(array, index);
-            innerKeys = new ArrayList(innerHash.Keys);
         }
 
         public bool IsSynchronized {
