@@ -29,10 +29,10 @@ namespace DbDiff.DbDiffWinClient.Helper
         /// <param name="original">The EventStatusInfoCollection to mimic</param>
         public EventStatusInfoCollection(EventStatusInfoCollection original)
         {
-            // The key list is built from original.Keys, so it follows the original's hash order,
-            // not its KeysOriginalOrder.
+            // The key list is built from original.KeysOriginalOrder, so the copy keeps the
+            // original's insertion order.
             innerHash = new Hashtable((IDictionary)original.innerHash);
-            innerKeys = new ArrayList(original.Keys);
+            innerKeys = new ArrayList(original.KeysOriginalOrder);
         }
         /// <summary>
         /// Allocates and initializes a new instance of the class.
@@ -337,9 +337,10 @@ namespace DbDiff.DbDiffWinClient.Helper
         public static EventStatusInfoCollection Synchronized(EventStatusInfoCollection nonSync)
         {
             EventStatusInfoCollection newCollection = new EventStatusInfoCollection();
-            // Hashtable.Synchronized wraps the same table, so changes through either collection
-            // are seen by the other.
+            // Hashtable.Synchronized and ArrayList.Synchronized wrap the same table and key list, so
+            // changes through either collection are seen by the other.
             newCollection.innerHash = Hashtable.Synchronized(nonSync.innerHash);
+            newCollection.innerKeys = ArrayList.Synchronized(nonSync.innerKeys);
             return newCollection;
         }
 
