@@ -87,10 +87,8 @@ namespace DbDiff.DbDiffWinClient.Helper
         /// </summary>
         /// <param name="capacity">The expected number of entries that will be made.</param>
         /// <param name="loadFactor">The expected number of entries that will be made.</param>
-        public EventStatusInfoCollection(int capacity, int loadFactor)
+        public EventStatusInfoCollection(int capacity, float loadFactor)
         {
-            // The int converts to float, and Hashtable accepts load factors from 0.1 to 1.0 only,
-            // so any value other than 1 throws ArgumentOutOfRangeException.
             innerHash = new Hashtable(capacity, loadFactor);
             innerKeys = new ArrayList(capacity);
         }
