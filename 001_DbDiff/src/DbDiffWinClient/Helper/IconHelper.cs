@@ -160,7 +160,7 @@ namespace DbDiff.WinClient.Helper
                 if (iconDisplayType == IconDisplayType.Largest)
                 {
                     //larger than the current one?
-                    if (icoEntry.Width > oldEntry.Width && icoEntry.Height > oldEntry.Height)
+                    if (PixelSize(icoEntry.Width) > PixelSize(oldEntry.Width) && PixelSize(icoEntry.Height) > PixelSize(oldEntry.Height))
                     {
                         oldIndex = index;
                     }
@@ -168,7 +168,7 @@ namespace DbDiff.WinClient.Helper
                 else
                 {
                     //smaller than the current one
-                    if (icoEntry.Width < oldEntry.Width && icoEntry.Height < oldEntry.Height)
+                    if (PixelSize(icoEntry.Width) < PixelSize(oldEntry.Width) && PixelSize(icoEntry.Height) < PixelSize(oldEntry.Height))
                     {
                         oldIndex = index;
                     }
@@ -176,6 +176,14 @@ namespace DbDiff.WinClient.Helper
                 index++;
             }
             return GetIcon(oldIndex);
+        }
+
+        /// <summary>
+        /// An ICO entry stores a width or height of 256 pixels as 0.
+        /// </summary>
+        private static int PixelSize(byte size)
+        {
+            return size == 0 ? 256 : size;
         }
         #endregion
         public enum IconDisplayType { Largest, Smallest }
