@@ -252,5 +252,19 @@ namespace DBDiff.Test
         }
 
         #endregion
+
+        /// <summary>
+        /// A search on the shared icon helper reads only the named file's entries: the entries of
+        /// a file searched before are gone, so their offsets never reach the new file's stream.
+        /// </summary>
+        [Fact]
+        public void IconSearchReadsOnlyTheNamedFile()
+        {
+            IconHelper.Instance.SearchIcon("help", IconHelper.IconDisplayType.Smallest);
+            var icon = IconHelper.Instance.SearchIcon("ok", IconHelper.IconDisplayType.Smallest);
+
+            Assert.Single(IconHelper.Instance.Icons);
+            Assert.Equal(16, icon.Width);
+        }
     }
 }
