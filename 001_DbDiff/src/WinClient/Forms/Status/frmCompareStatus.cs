@@ -137,7 +137,6 @@ namespace DbDiff.WinClient.Forms.Status
         {
             if (_canClose) {
                 if ((Owner != null)) Owner.Enabled = true;
-                Close();
             } else {
                 e.Cancel = true;
             }
