@@ -26,7 +26,8 @@ namespace DBDiff.Test
         /// <summary>
         /// The load dialog loads a database through the stand-in: every step it lists is marked by
         /// the load events, the steps are exactly the object types the library raises, and the
-        /// database is left loaded, as compare requires.
+        /// database is left loaded, as compare requires. The load runs on a worker thread, but the
+        /// step pictures are changed on the dialog's own thread only.
         /// </summary>
         [Fact]
         public void LoadDialogMarksEveryStepAndLeavesTheDatabaseLoaded()
@@ -41,9 +42,14 @@ namespace DBDiff.Test
                 var database = frmMain.Databases.DatabaseLeft;
                 database.DatabaseObjects.OnItemLoadStart += (sender, e) => raised.Add(e.ObjectType);
                 frmStatus.Init("steps", frmMain, true, database.DatabaseObjects.DatabaseInfo, database.DatabaseObjects, database, false, SelectedDatabase.Left);
+                var threads = new ConcurrentBag<int>();
+                frmStatus.Controls.Find("panelMain", true).Single().ControlAdded += (sender, e) =>
+                    e.Control.Invalidated += (s, args) => threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
                 // Showing it builds a row per step and starts the load.
                 frmStatus.Show();
                 Application.DoEvents();
+                Assert.NotEmpty(threads);
+                Assert.All(threads, id => Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, id));
 
                 Assert.True(database.IsLoaded);
                 Assert.Equal(ThreadHelper.GetEventInfos(true).Select(i => i.Id).OrderBy(id => id), raised.Distinct().OrderBy(id => id));

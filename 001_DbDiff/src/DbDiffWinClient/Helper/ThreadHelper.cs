@@ -566,7 +566,6 @@ namespace DbDiff.WinClient.Helper
         {
             try
             {
-                Control.CheckForIllegalCrossThreadCalls = false;
                 base.Show();
             }
             catch (Exception)
@@ -587,8 +586,17 @@ namespace DbDiff.WinClient.Helper
         public void Init(string title,EventStatusInfoCollection statusInfos)
         {
         }
+        /// <summary>
+        /// The load worker calls this from its own thread while the UI thread waits for it in Join,
+        /// so the update is posted to the form's thread (BeginInvoke, not Invoke).
+        /// </summary>
         public void SetEventStatus(string eventStatusId, EventState state, EventResult result)
         {
+            if (_form.InvokeRequired)
+            {
+                _form.BeginInvoke(new Action<string, EventState, EventResult>(SetEventStatus), eventStatusId, state, result);
+                return;
+            }
             ((FrmItemLoadStatus)_form).SetEventStatusState(eventStatusId, state, result);
         }
     }

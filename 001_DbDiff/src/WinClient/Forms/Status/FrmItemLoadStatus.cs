@@ -398,9 +398,17 @@ namespace DbDiff.WinClient.Forms.Status
             }
         }
 
+        /// <summary>
+        /// Raised on the load worker's thread while the UI thread waits for it in Join: the handler
+        /// posts itself to the form's thread (BeginInvoke, not Invoke).
+        /// </summary>
         private void LoadHandler(object sender, DatabaseItemLoadEventArgs e)
         {
-            CheckForIllegalCrossThreadCalls = false;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new DatabaseObjects.DbItemLoadEventHandler(LoadHandler), sender, e);
+                return;
+            }
             _frmMain.UpdateStatusBar(String.Format("Loading {0} ...", e.ObjectType));
             // The event Id is the object type name, as ThreadHelper.GetEventInfos lists them.
             this.UpdateItem(e.ObjectType);
