@@ -58,7 +58,17 @@ namespace DBDiff.Test
                 Load(frmMain, SelectedDatabase.Right, "main_right");
                 using (var frmStatus = new frmCompareStatus())
                 {
+                    // The compare runs on a worker thread, but its log is written on the dialog's
+                    // thread only; the dialog then closes.
+                    var threads = new System.Collections.Concurrent.ConcurrentBag<int>();
+                    frmStatus.Controls.Find("txtCompareInfo", true).Single().TextChanged += (sender, e) =>
+                        threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+                    frmStatus.Show(frmMain);
                     frmMain.Compare(frmStatus);
+                    Application.DoEvents();
+                    Assert.NotEmpty(threads);
+                    Assert.All(threads, id => Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, id));
+                    frmStatus.Close();
                 }
                 frmMain.ShowTree();
 

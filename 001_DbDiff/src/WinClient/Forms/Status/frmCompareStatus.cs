@@ -54,20 +54,39 @@ namespace DbDiff.WinClient.Forms.Status
             }
         }
 
+        /// <summary>
+        /// The compare worker reports here from its own thread while the UI thread waits for it in
+        /// Join, so the control updates are posted to the UI thread (BeginInvoke, not Invoke).
+        /// </summary>
         private void UpdateItem(string objectType, string objectName)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<string, string>(UpdateItem), objectType, objectName);
+                return;
+            }
             string info = "Compare " + objectType + "." + objectName + Environment.NewLine;
             txtCompareInfo.AppendText(info);
         }
 
         private void UpdateItem(string info)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<string>(UpdateItem), info);
+                return;
+            }
             info = info + Environment.NewLine;
             txtCompareInfo.AppendText(info);
         }
 
         private void UpdateView()
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(UpdateView));
+                return;
+            }
             btnClose.Enabled = _canClose;
         }
 
@@ -80,21 +99,16 @@ namespace DbDiff.WinClient.Forms.Status
 
         public void SetCompareStatus(string objectType, string objectName)
         {
-            // Disables the cross-thread check for every control in the process, so a worker thread
-            // can append text here.
-            Control.CheckForIllegalCrossThreadCalls = false;
             UpdateItem(objectType, objectName);
         }
 
         public void SetCompareStatus(string info)
         {
-            Control.CheckForIllegalCrossThreadCalls = false;
             UpdateItem(info);
         }
 
         public void StartCompare(string info)
         {
-            Control.CheckForIllegalCrossThreadCalls = false;
             // Blocks closing until EndCompare; the Closing handler cancels while this is false.
             _canClose = false;
             UpdateView();
@@ -102,7 +116,6 @@ namespace DbDiff.WinClient.Forms.Status
 
         public void EndCompare(string info, string errorMessage)
         {
-            Control.CheckForIllegalCrossThreadCalls = false;
             _canClose = true;
             _errorMessage = errorMessage;
             UpdateView();
