@@ -114,33 +114,46 @@ namespace DBDiff.Test
 
         /// <summary>
         /// A changed compare option reaches the settings on OK and asks for a recompare; Reset,
-        /// once confirmed, brings it back to its default.
+        /// once confirmed, brings the options and the object visibility back to their defaults on
+        /// OK, while Cancel after Reset leaves the settings as they were.
         /// </summary>
         [Fact]
         public void OptionsOkStoresAChangedOptionAndResetRestoresIt()
         {
             var config = NewConfig();
             using (var form = new FrmOptionsX())
-            using (var confirm = new Timer { Interval = 200 })
             {
                 form.Show();
                 Find<CheckBox>(form, "chkIsCaseSensitive").Checked = true;
+                Find<CheckBox>(form, "chkVisibleTables").Checked = false;
                 Find<Button>(form, "btnOk").PerformClick();
 
                 Assert.Equal("true", config.CompareOptions.GetCompareOptionValue("IsCaseSensitive"));
+                Assert.False(config.IsTablesVisible);
                 Assert.True(form.Recompare);
-
-                // Reset asks "Are you sure?" in a message box: answer yes.
-                confirm.Tick += (sender, e) =>
+            }
+            foreach (var button in new[] { "btnCancel", "btnOk" })
+            {
+                using (var form = new FrmOptionsX())
+                using (var confirm = new Timer { Interval = 200 })
                 {
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-                        box.DialogResult = DialogResult.Yes;
-                };
-                confirm.Start();
-                Find<Button>(form, "btnReset").PerformClick();
+                    form.Show();
+                    // Reset asks "Are you sure?" in a message box: answer yes.
+                    confirm.Tick += (sender, e) =>
+                    {
+                        foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                            box.DialogResult = DialogResult.Yes;
+                    };
+                    confirm.Start();
+                    Find<Button>(form, "btnReset").PerformClick();
+                    Assert.False(Find<CheckBox>(form, "chkIsCaseSensitive").Checked);
+                    Assert.True(Find<CheckBox>(form, "chkVisibleTables").Checked);
+                    Find<Button>(form, button).PerformClick();
 
-                Assert.Equal("false", config.CompareOptions.GetCompareOptionValue("IsCaseSensitive"));
-                Assert.False(Find<CheckBox>(form, "chkIsCaseSensitive").Checked);
+                    bool ok = button == "btnOk";
+                    Assert.Equal(ok ? "false" : "true", config.CompareOptions.GetCompareOptionValue("IsCaseSensitive"));
+                    Assert.Equal(ok, config.IsTablesVisible);
+                }
             }
         }
 

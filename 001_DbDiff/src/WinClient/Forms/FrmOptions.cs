@@ -1513,15 +1513,17 @@ namespace DbDiff.WinClient.Forms
         private void Reset()
         {
             Cursor = Cursors.WaitCursor;
-            // Defaults are written into the shared configuration immediately, before the user
-            // presses OK. Cancelling the dialog afterwards does not restore the previous settings.
-            ConfigInstance.Config.SetCompareOptionsDefaults();
+            // The form is filled from default settings of its own, and the shared settings are put
+            // back at once: they take the defaults only on OK, and Cancel leaves them as they were.
+            Config settings = ConfigInstance.Config;
+            ConfigInstance.SetConfig(new Config { CompareOptions = new SqlCompareOptions(), AutoConnect = settings.AutoConnect });
             ConfigInstance.Config.SetDbObjectVisibilityDefaults();
             UpdateFormData();
             // The tree is rebuilt so that every node again has a Tag. The caller then reselects
             // the root to show a panel.
             FillOptionTree();
             UpdateFormView();
+            ConfigInstance.SetConfig(settings);
             Cursor = Cursors.Default;
         }
 

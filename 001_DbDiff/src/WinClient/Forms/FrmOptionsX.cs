@@ -492,17 +492,20 @@ namespace DbDiff.WinClient.Forms
         }
 
         /// <summary>
-        /// Config defaults are applied first, then the form is refreshed from them and the option
-        /// pages are rebuilt.
+        /// The form is refreshed from default settings of its own and the option pages are rebuilt;
+        /// the shared settings are put back at once, so they take the defaults only on OK and
+        /// Cancel leaves them as they were.
         /// </summary>
         private void Reset()
         {
             this.Cursor = Cursors.WaitCursor;
-            ConfigInstance.Config.SetCompareOptionsDefaults();
+            Config settings = ConfigInstance.Config;
+            ConfigInstance.SetConfig(new Config { CompareOptions = new SqlCompareOptions(), AutoConnect = settings.AutoConnect });
             ConfigInstance.Config.SetDbObjectVisibilityDefaults();
             this.UpdateFormData();
             this.FillOptionTree();
             this.UpdateFormView();
+            ConfigInstance.SetConfig(settings);
             this.Cursor = Cursors.Default;
         }
 
