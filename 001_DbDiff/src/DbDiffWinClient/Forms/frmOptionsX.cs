@@ -344,9 +344,9 @@ namespace DbDiff.DbDiffWinClient.Forms
 			{
 				for (int i=0; i<textChanged.Count; i++)
 				{
-					// Contains on a SortedList tests keys, so here the edited text value is looked
-					// up among the control names, not among the recorded original texts.
-					if(!textOriginal.Contains(textChanged.GetByIndex(i)))
+					// Each edited text is compared with the original text recorded for the same
+					// text box name.
+					if(!Equals(textOriginal[textChanged.GetKey(i)], textChanged.GetByIndex(i)))
 					{
 						tmpReturn = true;
 						break;
