@@ -487,18 +487,23 @@ namespace DbDiff.DbDiffWinClient.Forms
 		}
 
 		/// <summary>
-		/// Restores the defaults, loads them into the existing controls, and then rebuilds the
-		/// tree. CreateContainer skips any panel that already exists, so no duplicate controls are
-		/// added.
+		/// Loads the defaults of settings of its own into the existing controls, and then rebuilds
+		/// the tree; the shared settings are put back at once, so they take the defaults only on
+		/// OK and Cancel leaves them as they were. CreateContainer skips any panel that already
+		/// exists, so no duplicate controls are added.
 		/// </summary>
 		private void Reset()
 		{
 			this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+			Config settings = Config.Instance;
+			Config.Instance = new Config();
+			Config.Instance.AutoConnect = settings.AutoConnect;
 			Config.Instance.SetCompareOptionsDefaults();
 			Config.Instance.SetDbObjectVisibilityDefaults();
 			UpdateFormData();
 			FillOptionTree();	
 			UpdateFormView();
+			Config.Instance = settings;
 			this.Cursor = System.Windows.Forms.Cursors.Default;
 		}
 
