@@ -529,7 +529,13 @@ namespace DbDiff.DbDiffWinClient.Forms
         /// <param name="e">parameters</param>
         private void LoadHandler(object sender, DbItemLoadEventArgs e)
         {
-            Control.CheckForIllegalCrossThreadCalls = false;
+            // Raised on the loader thread while the UI thread waits for it: the handler posts
+            // itself to the form's thread (BeginInvoke, not Invoke).
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new DbInfo.DbItemLoadEventHandler(this.LoadHandler), sender, e);
+                return;
+            }
             this._frmMain.UpdateStatusBar("Loading " + e.ObjectType + " ...");
             this.UpdateItem(e.DbInfoIndex.ToString());
         }
