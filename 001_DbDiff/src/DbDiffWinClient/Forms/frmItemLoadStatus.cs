@@ -548,8 +548,11 @@ namespace DbDiff.DbDiffWinClient.Forms
         private void frmItemLoadStatus_Shown(object sender, EventArgs e)
         {
             // Shown runs after Load has built the rows, so loading starts once the items exist on
-            // screen.
-            this.LoadAsync(dbObj1, dbi, currentDb, isStructQuery);
+            // screen. Without database info the caller starts the load itself (see Init).
+            if (this.dbi != null)
+            {
+                this.LoadAsync(dbObj1, dbi, currentDb, isStructQuery);
+            }
         }
     }
 }
