@@ -203,7 +203,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 			{
 				tmpCheckBox.CheckedChanged +=new EventHandler(tmpCheckBox_Change);
 			}
-			ToolTip toolTip = new ToolTip();
+			ToolTip toolTip = new ToolTip(this.components);
 			toolTip.SetToolTip(tmpCheckBox,option.ToolTip);
 			return tmpCheckBox;
 		}
@@ -299,7 +299,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 			tmpTextBox.Anchor= (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
 				| System.Windows.Forms.AnchorStyles.Right));
 			tmpTextBox.Width= optionsPanel.Width-tmpTextBox.Left-12;
-			ToolTip toolTip = new ToolTip();
+			ToolTip toolTip = new ToolTip(this.components);
 			toolTip.SetToolTip(tmpTextBox,option.ToolTip);
 			if (option.Recompare||option.Reload)
 			{
@@ -606,6 +606,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.tvOptions = new System.Windows.Forms.TreeView();
 			this.grpClient = new System.Windows.Forms.GroupBox();
 			this.chkAutoConnect = new System.Windows.Forms.CheckBox();

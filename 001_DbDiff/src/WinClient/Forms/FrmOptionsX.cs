@@ -293,7 +293,7 @@ namespace DbDiff.WinClient.Forms
             {
                 tmpCheckbox.CheckedChanged += TmpCheckBox_Change;
             }
-            ToolTip tmpToolTip = new ToolTip();
+            ToolTip tmpToolTip = new ToolTip(this.components);
             tmpToolTip.SetToolTip(tmpCheckbox, option.ToolTip);
             return tmpCheckbox;
         }
@@ -365,7 +365,7 @@ namespace DbDiff.WinClient.Forms
             };
             tmpTextBox.Width = optionsPanel.Width - tmpTextBox.Left - 12;
 
-            ToolTip tmpToolTip = new ToolTip();
+            ToolTip tmpToolTip = new ToolTip(this.components);
             tmpToolTip.SetToolTip(tmpTextBox, option.ToolTip);
 
             if (option.Recompare || option.Reload)
@@ -618,6 +618,7 @@ namespace DbDiff.WinClient.Forms
 
         private void InitializeComponent()
         {
+            this.components = new Container();
             this.TreeViewOptions = new TreeView();
             this.grpClient = new GroupBox();
             this.chkAutoConnect = new CheckBox();
