@@ -351,6 +351,7 @@ namespace DbDiff.DbDiffWinClient.Forms
                 // search the PictureBox
                 if (c is PictureBox && c.Name == namePictBox)
                 {
+                    Image previousImage = ((PictureBox)c).Image;
                     // get the state image
                     switch (this._eventStatusInfos[eventStatusId].State)
                     {
@@ -376,6 +377,11 @@ namespace DbDiff.DbDiffWinClient.Forms
                             icon = IconHelper.Instance.SearchIcon("stop", IconHelper.IconDisplayType.Smallest);
                             ((PictureBox)c).Image = (Image)icon.ToBitmap();
                             break;
+                    }
+                    // The bitmap a new one replaced is disposed.
+                    if (previousImage != null && previousImage != ((PictureBox)c).Image)
+                    {
+                        previousImage.Dispose();
                     }
                 }
                 else if (c is Label && c.Name == nameLabel)

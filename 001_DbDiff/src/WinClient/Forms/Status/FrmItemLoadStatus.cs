@@ -324,7 +324,9 @@ namespace DbDiff.WinClient.Forms.Status
                             break;
                     }
                     var icon = IconHelper.Instance.SearchIcon(iconname, IconHelper.IconDisplayType.Smallest);
+                    var previousImage = ((PictureBox)control).Image;
                     ((PictureBox)control).Image = icon.ToBitmap();
+                    previousImage?.Dispose();
                 }
                 else if (control is Label && ((Control)control).Name == lblControlName)
                 {
