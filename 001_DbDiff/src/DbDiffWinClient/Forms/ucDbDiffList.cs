@@ -151,11 +151,11 @@ namespace DbDiff.DbDiffWinClient.Forms
 		/// </summary>
 		private string GetFilterExpression( )
 		{
-			// When IsShowOnlyDifferent is true this gives "isDifferent = False"; the filter value
-			// is the negation of the option, so it must match how the IsDifferent column is
-			// filled.
-			string filterExpression = string.Format(
-				" isDifferent = {0} " , (!DbDiff.Common.Config.Instance.CompareOptions.GetCompareOptionBoolValue("IsShowOnlyDifferent")).ToString());
+			// isDifferent is False for objects that differ or are missing. A true option shows only
+			// those, a false one every object.
+			string filterExpression =
+				DbDiff.Common.Config.Instance.CompareOptions.GetCompareOptionBoolValue("IsShowOnlyDifferent")
+				? " isDifferent = False " : " isDifferent IS NOT NULL ";
 			return filterExpression;
 		}
 
