@@ -290,14 +290,15 @@ namespace DbDiff.DbDiffWinClient.Forms
 			{
 				panelFilter.Height = button1.Height + 8;			
 			}
-			else if(panelFilter.Controls.Count > 0)
+			else if(panelFilter.Controls.Count > 0 && panelFilter.Controls[0] is ucFilterBase)
 			{
-				// Assumes the first control in panelFilter is a ucFilterBase.
+				// As built, Controls[0] is the button itself; only a ucFilterBase placed ahead of
+				// it gives the filter's height.
 				panelFilter.Height = ((ucFilterBase)((object)panelFilter.Controls[0])).GetDefaultHeight()  + button1.Height + 8;
 			}
 			else
 			{
-				// With no filter control it falls back to 64 px.
+				// With no filter control ahead of the button it falls back to 64 px.
 				panelFilter.Height = DEFAULTFILTERHEIGHT;
 			}
 
