@@ -205,16 +205,17 @@ namespace DbDiff.DbDiffWinClient.Forms
 				}
 				else
 				{
-					// Counts first-side properties with no match; this shifts the rows of
-					// second-only properties.
+					// Counts first-side properties with no match; their rows leave the second
+					// column blank.
 					notCommonCount++;
 				}
 			}
 			#endregion
 			#region Creation second non-common column values
 			
-			// Second-only properties go below, at y = 8 + (i + notCommonCount)*18, with the label
+			// Second-only properties go below every first-side row, one row each, with the label
 			// shown and always marked different.
+			int row = _properties1.Count;
 			for(int i=0; i<_properties2.Count; i++)
 			{					
 				isEqual = false;
@@ -227,14 +228,15 @@ namespace DbDiff.DbDiffWinClient.Forms
 					if(isBool)
 					{
 						isUpdate = false;
-						CreateCheckBox("chk" + name + "2", name, 8 + (i + notCommonCount) * 18, 
+						CreateCheckBox("chk" + name + "2", name, 8 + row * 18, 
 							0, left, _properties2[i].ToLower() == "true", isEqual, true);
 					}
 					else
 					{
 						CreateTextBox(i, name, name + "2", _properties2[i], 
-							8 + (i + notCommonCount) * 18, 0, left, isEqual, true);
+							8 + row * 18, 0, left, isEqual, true);
 					}
+					row++;
 				}
 			}			
 			#endregion        
