@@ -248,13 +248,13 @@ namespace DbDiff.WinClient.Forms.DbItems
 				}
 				else
 				{
-					// j is bumped here, and rows that exist only on the right are then placed j
-					// rows lower.
+					// j counts the left rows that have no right value.
 					j++;
 				}
 			}
 			
-			// _properties2
+			// _properties2: names only the right row has go below every left row, one row each.
+			int row = _properties1.Count;
 			for (int i =0; i < _properties2.Count; i++)
 			{
 				isEqual1 = false;
@@ -268,14 +268,14 @@ namespace DbDiff.WinClient.Forms.DbItems
 					if (isEqual2)
 					{
 						isUpdate = false;
-						// Row (i + j) * 18; for example, with i = 2 and j = 1 the control sits at
-						// top 62.
-						CreateCheckBox("chk" + name + "2", name, 8 + (i + j)* 18, 0, x, (_properties2[i].ToLower()=="true"), isEqual1, true);
+						// With three left rows, the first right-only name sits at top 8 + 3 * 18 = 62.
+						CreateCheckBox("chk" + name + "2", name, 8 + row * 18, 0, x, (_properties2[i].ToLower()=="true"), isEqual1, true);
 					}
 					else
 					{
-						CreateTextBox(i, name, name + "2", _properties2[i], 8 + (i + j) * 18, 0, x, isEqual1, true);
+						CreateTextBox(i, name, name + "2", _properties2[i], 8 + row * 18, 0, x, isEqual1, true);
 					}
+					row++;
 				}
 			}
 			
