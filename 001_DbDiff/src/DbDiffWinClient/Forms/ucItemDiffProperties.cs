@@ -154,6 +154,11 @@ namespace DbDiff.DbDiffWinClient.Forms
 		{
 			lblTitle.Text = _title;
 			lblTitle.Visible = !(_title.Length == 0);
+			// The old controls are disposed, not only removed, so their handles are freed.
+			for(int i=panelMain.Controls.Count-1; i>=0; i--)
+			{
+				panelMain.Controls[i].Dispose();
+			}
 			panelMain.Controls.Clear();
 			// Left-hand values sit at x 8 with width 180; right-hand values start at x 488 with no
 			// label.

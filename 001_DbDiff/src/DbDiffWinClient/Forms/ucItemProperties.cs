@@ -148,6 +148,11 @@ namespace DbDiff.DbDiffWinClient.Forms
         {
             lblTitle.Text = _title;
             lblTitle.Visible = (_title.Length != 0);
+            // The old controls are disposed, not only removed, so their handles are freed.
+            for (int i = panelMain.Controls.Count - 1; i >= 0; i--)
+            {
+                panelMain.Controls[i].Dispose();
+            }
             panelMain.Controls.Clear();
             Label lbl;
             TextBox txtBox;

@@ -203,6 +203,11 @@ namespace DbDiff.WinClient.Forms.DbItems
 			{
 				lblTitle.Visible = true;
 			}
+			// The old controls are disposed, not only removed, so their handles are freed.
+			for (int i = panelMain.Controls.Count - 1; i >= 0; i--)
+			{
+				panelMain.Controls[i].Dispose();
+			}
 			panelMain.Controls.Clear();
 			
 			// _properties1
