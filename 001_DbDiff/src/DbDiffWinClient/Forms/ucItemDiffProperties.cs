@@ -72,6 +72,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 				throw new ArgumentNullException("ERROR: Datarow is null! (ucItemDiffProperties.SetData(DataRow, DataRow, DatasetDiff))");			
 			if(diff == null)
 				throw new ArgumentNullException("ERROR: Diff dataset is null! (ucItemDiffProperties.SetData(DataRow, DataRow, DatasetDiff))");
+			_diff = diff;
 
 			// Both collections are rebuilt from scratch, keyed by column name, so each side's
 			// properties follow its own table's column order.

@@ -97,6 +97,8 @@ namespace DbDiff.WinClient.Forms.DbItems
 			if (diff == null)
 				throw new ArgumentNullException("diff");
 
+			_diff = diff;
+
 			// Clear first, because NameValueCollection.Add appends a second value to an existing
 			// key instead of replacing it.
 			_properties1.Clear();
