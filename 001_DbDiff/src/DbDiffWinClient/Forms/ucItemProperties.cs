@@ -31,7 +31,7 @@ namespace DbDiff.DbDiffWinClient.Forms
             _properties = new System.Collections.Specialized.NameValueCollection();
         }
 
-        public ucItemProperties(string title) : base()
+        public ucItemProperties(string title) : base(title)
         {
             InitializeComponent();
             _properties = new System.Collections.Specialized.NameValueCollection();

@@ -33,7 +33,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 			_properties = new NameValueCollection();
 		}
 		
-		public UcItemProperties(string title)
+		public UcItemProperties(string title) : base(title)
 		{
 			// This call is required by the Windows Forms Designer.
 			InitializeComponent();
