@@ -285,5 +285,24 @@ namespace DBDiff.Test
             Assert.Single(IconHelper.Instance.Icons);
             Assert.Equal(16, icon.Width);
         }
+
+        /// <summary>
+        /// A list view with a filter keeps one filter however often it is updated, and disposes
+        /// the ones it replaces.
+        /// </summary>
+        [Fact]
+        public void ListViewKeepsOneFilterAndDisposesTheOldOnes()
+        {
+            using (var view = new UcDbItemListDetails { HasFilter = true })
+            {
+                var panel = Find<Panel>(view, "panelFilter");
+                view.ShowView();
+                var first = panel.Controls.OfType<UcFilterBase>().Single();
+                view.ShowView();
+                view.ShowView();
+                Assert.Single(panel.Controls.OfType<UcFilterBase>());
+                Assert.True(first.IsDisposed);
+            }
+        }
     }
 }

@@ -212,11 +212,11 @@ namespace DbDiff.DbDiffWinClient.Forms
 				panelFilter.Dock = DockStyle.Top;
 
 				ucFilterBase ucFilter = new ucFilterBase();
-				// Index 0 is left in place and only the control at index 1 is replaced, so
-				// repeated updates do not stack filter controls.
-				if (panelFilter.Controls.Count > 1)
+				// The filter it replaces is disposed, which also removes it, so repeated
+				// updates do not stack filter controls.
+				if (panelFilter.Controls.Count > 0)
 				{
-					panelFilter.Controls.RemoveAt(1);
+					panelFilter.Controls[0].Dispose();
 				}
 				panelFilter.Controls.Add(ucFilter);
 			}

@@ -191,12 +191,12 @@ namespace DbDiff.WinClient.Forms.DbItems {
     protected virtual void UpdateFilterView() {
       this.panelFilter.Visible = this._isFilterVisible && this._hasFilter;
       // Runs on every call with HasFilter set, even while the panel is hidden, and builds a new
-      // UcFilterBase each time. Example: the first call adds it at index 0, the second at index 1,
-      // and later calls replace only index 1. The panel holds at most two filters.
+      // UcFilterBase each time. The filter it replaces is disposed, which also removes it, so the
+      // panel holds one filter.
       if(this._hasFilter) {
         this.panelFilter.Dock = DockStyle.Top;
         UcFilterBase filter = new UcFilterBase();
-        if(panelFilter.Controls.Count > 1) panelFilter.Controls.RemoveAt(1);
+        if(panelFilter.Controls.Count > 0) panelFilter.Controls[0].Dispose();
         panelFilter.Controls.Add(filter);
       }
     }
