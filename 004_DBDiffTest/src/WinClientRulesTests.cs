@@ -304,5 +304,23 @@ namespace DBDiff.Test
                 Assert.True(first.IsDisposed);
             }
         }
+
+        /// <summary>
+        /// A list of a table that has no message table still gets its grid style, a column for
+        /// each column of the table.
+        /// </summary>
+        [Fact]
+        public void ListStylesATableWithoutMessageTable()
+        {
+            var table = new DataTable("Notes");
+            table.Columns.Add("Name");
+            table.Rows.Add("first");
+            using (var list = new UcDbDiffList("Notes", null, 0))
+            {
+                list.SetData(table, DatabaseObjectTypes.Table);
+                var style = Find<DataGrid>(list, "dgDbDiffList").TableStyles["Notes"];
+                Assert.Equal(new[] { "Name" }, style.GridColumnStyles.Cast<DataGridColumnStyle>().Select(c => c.MappingName));
+            }
+        }
     }
 }

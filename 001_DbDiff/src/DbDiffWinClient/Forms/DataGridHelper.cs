@@ -81,9 +81,8 @@ namespace DbDiff.DbDiffWinClient.Forms
 							cs.ReadOnly=true;
 						}
 						p= LongestField(dgDbDiffList,data.DefaultView,col.ColumnName ) ;
-						// This throws when the message set has no table named after the data
-						// table, even though GetCaptionName allows that case.
-						s= LongestField(dgDbDiffList,dataMsg.Tables[ data.TableName ].DefaultView,col.ColumnName ) ;
+						// As in GetCaptionName, a data table with no message table adds no width.
+						s= dataMsg.Tables.Contains( data.TableName ) ? LongestField(dgDbDiffList,dataMsg.Tables[ data.TableName ].DefaultView,col.ColumnName ) : 0;
 						// The width is the larger of the data width and the message-table width,
 						// so captions and sample texts both fit.
 						cs.Width=(p>s?p:s);

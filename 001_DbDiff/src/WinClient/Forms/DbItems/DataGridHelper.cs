@@ -69,10 +69,9 @@ namespace DbDiff.WinClient.Forms.DbItems
                         // This measures the column's values in the grid data, not the header text.
                         int headerLength = LongestField(dgDbDiffList, data.DefaultView, column.ColumnName);
 
-                        // Here FindIndexByName is not checked for -1, unlike in GetCaptionName, so
-                        // the table name must exist in ErrorMessageTables.
+                        // As in GetCaptionName, a table not in ErrorMessageTables (-1) adds no width.
                         int i = csharplink.FindIndexByName(data.TableName);
-                        int valueLength = LongestField(dgDbDiffList, csharplink.Tables[i].DefaultView, column.ColumnName);
+                        int valueLength = i > -1 ? LongestField(dgDbDiffList, csharplink.Tables[i].DefaultView, column.ColumnName) : 0;
 
                         // The width is the larger of the two measured widths, e.g. 120 px from the
                         // data and 95 px from the message table gives 120.
