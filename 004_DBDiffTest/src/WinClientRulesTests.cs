@@ -287,6 +287,31 @@ namespace DBDiff.Test
         }
 
         /// <summary>
+        /// The property list shows one line per column of its row, name and value, below its title.
+        /// </summary>
+        [Fact]
+        public void PropertyListShowsEveryColumnOfItsRow()
+        {
+            var table = new DataTable("Server");
+            table.Columns.Add("Name");
+            table.Columns.Add("Version");
+            table.Rows.Add("main", "10.50");
+            using (var form = new Form())
+            using (var list = new UcDbDiffPropertyList())
+            {
+                form.Controls.Add(list);
+                form.Show();
+                list.SetData(table, DatabaseObjectTypes.Server);
+                var view = Find<ListView>(list, "lvProperties");
+                Assert.True(view.Visible);
+                Assert.Equal(2, view.Columns.Count);
+                Assert.Equal(Find<Label>(list, "lblTitle").Bottom, view.Top);
+                Assert.Equal(new[] { "Name=main", "Version=10.50" },
+                    view.Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text));
+            }
+        }
+
+        /// <summary>
         /// A list view with a filter keeps one filter however often it is updated, and disposes
         /// the ones it replaces.
         /// </summary>

@@ -31,6 +31,31 @@ namespace DbDiff.WinClient.Forms.DbItems
 			this.panelTitle = new System.Windows.Forms.Panel();
 			this.panelTitle.SuspendLayout();
 			this.SuspendLayout();
+			// 
+			// lvProperties
+			// 
+			this.lvProperties.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+				this.columnHeaderPropertyName,
+				this.columnHeaderValue});
+			this.lvProperties.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.lvProperties.Name = "lvProperties";
+			this.lvProperties.View = System.Windows.Forms.View.Details;
+			this.lvProperties.Resize += new System.EventHandler(this.lvProperties_Resize);
+			// 
+			// columnHeaderPropertyName
+			// 
+			this.columnHeaderPropertyName.Text = "Property";
+			this.columnHeaderPropertyName.Width = 200;
+			// 
+			// columnHeaderValue
+			// 
+			this.columnHeaderValue.Text = "Value";
+			// 
+			// UcDbDiffPropertyList
+			// 
+			this.Controls.Add(this.lvProperties);
+			this.Name = "UcDbDiffPropertyList";
+			this.Controls.SetChildIndex(this.lvProperties, 0);
 			this.panelTitle.ResumeLayout(false);
 			this.ResumeLayout(false);
 
