@@ -312,6 +312,27 @@ namespace DBDiff.Test
         }
 
         /// <summary>
+        /// With a second details control, a diff view shows the first on the left half and the
+        /// second beside it in the rest of the panel.
+        /// </summary>
+        [Fact]
+        public void SecondDetailsControlSitsBesideTheFirst()
+        {
+            using (var form = new Form { ClientSize = new System.Drawing.Size(760, 600) })
+            using (var first = new UserControl())
+            using (var second = new UserControl())
+            using (var view = new TwoDetailsView(first, second) { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(view);
+                form.Show();
+                view.ShowView();
+                Assert.Equal(0, first.Left);
+                Assert.Equal(first.Right, second.Left);
+                Assert.Equal(first.Parent.ClientSize.Width, second.Right);
+            }
+        }
+
+        /// <summary>
         /// A list view with a filter keeps one filter however often it is updated, and disposes
         /// the ones it replaces.
         /// </summary>
@@ -345,6 +366,18 @@ namespace DBDiff.Test
                 list.SetData(table, DatabaseObjectTypes.Table);
                 var style = Find<DataGrid>(list, "dgDbDiffList").TableStyles["Notes"];
                 Assert.Equal(new[] { "Name" }, style.GridColumnStyles.Cast<DataGridColumnStyle>().Select(c => c.MappingName));
+            }
+        }
+
+        /// <summary>
+        /// A diff view given two details controls, as a view comparing two objects side by side.
+        /// </summary>
+        private class TwoDetailsView : UcDbItemDiff
+        {
+            public TwoDetailsView(UserControl first, UserControl second)
+            {
+                DetailsControl = first;
+                DetailsControl2 = second;
             }
         }
     }

@@ -51,6 +51,9 @@ namespace DbDiff.DbDiffWinClient.Forms
 				panelDetails.Controls[0].Width = panelDetails.Width/2;
 				panelDetails.Controls.Add(detailsControl2);
 				detailsControl2.Dock = DockStyle.Fill;
+				// Docking runs from the back of the z-order, so the Fill control goes to the front
+				// to take only the space the left control leaves.
+				detailsControl2.BringToFront();
 			}
 			else
 			{		

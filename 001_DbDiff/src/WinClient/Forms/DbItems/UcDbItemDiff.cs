@@ -54,6 +54,9 @@ namespace DbDiff.WinClient.Forms.DbItems {
         this.PanelDetails.Controls[0].Width = this.PanelDetails.Width / 2 ;
 		this.PanelDetails.Controls.Add(DetailsControl2);
         DetailsControl2.Dock = DockStyle.Fill;
+        // Docking runs from the back of the z-order, so the Fill control goes to the front to
+        // take only the space the left control leaves.
+        DetailsControl2.BringToFront();
       } else {
         this.PanelDetails.Controls[0].Dock = DockStyle.Fill;
       }
