@@ -287,6 +287,24 @@ namespace DBDiff.Test
         }
 
         /// <summary>
+        /// A properties view made with a title shows that title above its values.
+        /// </summary>
+        [Fact]
+        public void PropertiesViewShowsItsTitle()
+        {
+            using (var form = new Form())
+            using (var properties = new UcItemProperties("Server properties"))
+            {
+                form.Controls.Add(properties);
+                form.Show();
+                properties.SetData(new[] { "Name" }, new[] { "main" });
+                var title = Find<Label>(properties, "lblTitle");
+                Assert.Equal("Server properties", title.Text);
+                Assert.True(title.Visible);
+            }
+        }
+
+        /// <summary>
         /// The property list shows one line per column of its row, name and value, below its title.
         /// </summary>
         [Fact]
