@@ -64,6 +64,8 @@ namespace DbDiff.DbDiffWinClient.Forms
             // 
             // btnOk
             // 
+            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOk.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.btnOk.Location = new System.Drawing.Point(472, 616);
             this.btnOk.Name = "btnOk";
             this.btnOk.TabIndex = 1;
