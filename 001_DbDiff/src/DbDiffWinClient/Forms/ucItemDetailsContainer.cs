@@ -131,7 +131,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 
                     // Users are matched by name only, with no schema filter.
                     drow = ((DbObjectsDs)((DatabaseInfo)_data).DatabaseObjects.DbObj.dtObjects).Tables[_itemType.ToString()].Select("Name='" + EscapeFilterValue(_objectName) + "'");
-                    if (detailsControl != null && detailsControl is ucExec)
+                    if (detailsControl != null && detailsControl is ucExecInfo)
                     {
                         if (drow.Length > 0)
                             ((ucExecInfo)detailsControl).Init(drow[0], (DatabaseInfo)_data, false, _itemType);
