@@ -418,6 +418,7 @@ namespace DbDiff.WinClient.Forms.DbItems
                 tabControlTableInfo.TabPages.Remove(tabPageIndexes);
                 tabControlTableInfo.TabPages.Remove(tabPageForeignKeys);
                 tabControlTableInfo.TabPages.Remove(tabPageConstraints);
+                tabControlTableInfo.TabPages.Remove(tabPageScriptsDmo);
             }
             // Runs in both modes because the script tab is always kept.
             GetTableScript();
