@@ -168,6 +168,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 					LongestColumn = ColWidth;
 				}
 			}
+			gWin.Dispose();
 			return LongestColumn+cellWidth;
 
 		}

@@ -145,6 +145,7 @@ namespace DbDiff.WinClient.Forms.DbItems
                 }
             }
 
+            g.Dispose();
             return maxLength + charw;
         }
     }
