@@ -37,8 +37,11 @@ namespace DbDiff.WinClient.Forms.DbItems
             // The dialog gets its own instance without the window button, so it cannot open yet
             // another dialog.
             UcTableInfo view = new UcTableInfo(_itemInfoRow, database, false);
-            frmItemInfoForm form = new frmItemInfoForm(view);
-            form.ShowDialog();
+            // Disposing the form disposes the view it holds.
+            using (frmItemInfoForm form = new frmItemInfoForm(view))
+            {
+                form.ShowDialog();
+            }
         }
 
         public void Init(DataRow itemInfoRow, DatabaseInfo database, bool windowButton)
