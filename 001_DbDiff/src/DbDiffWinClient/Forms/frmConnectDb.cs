@@ -177,10 +177,12 @@ namespace DbDiff.DbDiffWinClient.Forms
 
 		private void btnRegisterServer_Click(object sender, System.EventArgs e)
 		{
-			frmRegisterServer frmRS = new frmRegisterServer();
-			// Reloads the server list so a newly registered server shows up.
-			if (frmRS.ShowDialog() == DialogResult.OK)
-			UpdateFormData();
+			using (frmRegisterServer frmRS = new frmRegisterServer())
+			{
+				// Reloads the server list so a newly registered server shows up.
+				if (frmRS.ShowDialog() == DialogResult.OK)
+				UpdateFormData();
+			}
 		}
 		
 		private void btnRefreshDbList_Click(object sender, System.EventArgs e)

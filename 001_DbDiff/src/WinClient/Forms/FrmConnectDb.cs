@@ -114,12 +114,14 @@ namespace DbDiff.WinClient.Forms
 
         private void BtnRegisterServer_Click(object sender, EventArgs e)
         {
-            var _RegisterForm = new FrmRegisterServer();
-            var _FormResult = _RegisterForm.ShowDialog();
-
-            if (_FormResult == DialogResult.OK)
+            using (var _RegisterForm = new FrmRegisterServer())
             {
-                UpdateFormData();
+                var _FormResult = _RegisterForm.ShowDialog();
+
+                if (_FormResult == DialogResult.OK)
+                {
+                    UpdateFormData();
+                }
             }
         }
 
