@@ -104,7 +104,7 @@ namespace DbDiff.WinClient.Forms.DbItems
                         // lookup.
                         var row = Data.GetRawDatatable(DatabaseObjectTypes.User).Select(
                             string.Format("Name='{0}'", EscapeFilterValue(_objectName)));
-                        if (DetailsControl != null && DetailsControl is UcExec)
+                        if (DetailsControl != null && DetailsControl is UcExecInfo)
                             ((UcExecInfo)DetailsControl).Init(row.Length > 0 ? row[0] : null, Data, false, _itemType);
                         else
                             DetailsControl = row.Length > 0 ? new UcExecInfo(row[0], Data, false, _itemType) : new UcExecInfo(null, Data, false, _itemType);
