@@ -250,28 +250,6 @@ namespace DBDiff.Test
             Assert.All(shown.Skip(1), text => Assert.Matches(@"(?i)CREATE\s+VIEW\s+\S*item_names", text));
         }
 
-        #endregion
-
-        #region Helpers
-
-        /// <summary>
-        /// New settings with their defaults, saved to a file of its own, as the program's settings.
-        /// </summary>
-        internal static Config NewConfig()
-        {
-            var config = new Config { ConfigFile = Path.GetTempFileName(), RegisteredServers = new RegisteredServerList(), CompareOptions = new SqlCompareOptions() };
-            config.SetDefaults();
-            ConfigInstance.SetConfig(config);
-            return config;
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        #endregion
-
         /// <summary>
         /// A search on the shared icon helper reads only the named file's entries: the entries of
         /// a file searched before are gone, so their offsets never reach the new file's stream.
@@ -387,6 +365,26 @@ namespace DBDiff.Test
             }
         }
 
+        #endregion
+
+        #region Helpers
+
+        /// <summary>
+        /// New settings with their defaults, saved to a file of its own, as the program's settings.
+        /// </summary>
+        internal static Config NewConfig()
+        {
+            var config = new Config { ConfigFile = Path.GetTempFileName(), RegisteredServers = new RegisteredServerList(), CompareOptions = new SqlCompareOptions() };
+            config.SetDefaults();
+            ConfigInstance.SetConfig(config);
+            return config;
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
         /// <summary>
         /// A diff view given two details controls, as a view comparing two objects side by side.
         /// </summary>
@@ -398,5 +396,7 @@ namespace DBDiff.Test
                 DetailsControl2 = second;
             }
         }
+
+        #endregion
     }
 }
