@@ -15,7 +15,7 @@ fi
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 results=$(mktemp)
-xvfb-run -a mono "$runner" 004_DBDiffTest/bin/Debug/net48/DBDiff.Test.dll -noshadow -xml "$results"
+xvfb-run -a mono "$runner" DBDiff.Test/bin/Debug/net48/DBDiff.Test.dll -noshadow -xml "$results"
 rc=$?
 
 total=$(grep -o '<assembly [^>]*' "$results" | grep -o ' total="[0-9]*"' | grep -o '[0-9]*')

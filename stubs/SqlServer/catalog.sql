@@ -1,5 +1,5 @@
 -- Part of the stand-in for SQL Server (stubs/SqlServer): the SQL Server catalog that the library's catalog queries
--- (002_DbDiffCommon/src/Sql/*.sql) and the program's list of databases read, as views and functions over
+-- (DbDiff.Common/src/Sql/*.sql) and the program's list of databases read, as views and functions over
 -- PostgreSQL's own catalogs. The stand-in runs this file as one batch in each database it serves (again whenever the
 -- file changes), so it can run any number of times. Object ids are PostgreSQL oids; bit columns are 0/1 integers.
 DROP SCHEMA IF EXISTS sys CASCADE;
