@@ -10,7 +10,7 @@ namespace DBDiff.Test
     /// </summary>
     public class SqlServerStandInTests
     {
-        /// <summary>DbHelper's given query on master.dbo.sysdatabases lists a PostgreSQL database.</summary>
+        /// <summary>DbHelper's query on master.dbo.sysdatabases lists a PostgreSQL database.</summary>
         [Fact]
         public void GetDatabaseList_ListsPostgresDatabases()
         {
