@@ -360,22 +360,22 @@ namespace DbDiff.DbDiffWinClient.Forms
                         case EventState.Waiting:
                             // get the icon and updare the PictureBox
                             icon = IconHelper.Instance.SearchIcon("help", IconHelper.IconDisplayType.Smallest);
-                            ((PictureBox)c).Image = (Image)icon.ToBitmap();
+                            ((PictureBox)c).Image = icon.ToBitmap();
                             break;
 
                         case EventState.Running:
                             icon = IconHelper.Instance.SearchIcon("right", IconHelper.IconDisplayType.Smallest);
-                            ((PictureBox)c).Image = (Image)icon.ToBitmap();
+                            ((PictureBox)c).Image = icon.ToBitmap();
                             break;
 
                         case EventState.Finished:
                             icon = IconHelper.Instance.SearchIcon("ok", IconHelper.IconDisplayType.Smallest);
-                            ((PictureBox)c).Image = (Image)icon.ToBitmap();
+                            ((PictureBox)c).Image = icon.ToBitmap();
                             break;
 
                         case EventState.Cancelled:
                             icon = IconHelper.Instance.SearchIcon("stop", IconHelper.IconDisplayType.Smallest);
-                            ((PictureBox)c).Image = (Image)icon.ToBitmap();
+                            ((PictureBox)c).Image = icon.ToBitmap();
                             break;
                     }
                     // The bitmap a new one replaced is disposed.

@@ -69,7 +69,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 			_isDetailsVisible = false;
 			// The list and details controls are built here but only added to panels on the first
 			// UpdateListView/UpdateDetailsView call.
-			listControl = new ucDbDiffList(string.Empty, (ContextMenu)null, 0);
+			listControl = new ucDbDiffList(string.Empty, null, 0);
 			listControl.OnRowSelect += new DbDiff.DbDiffWinClient.Forms.ucDbListBase.OnRowClickEventHandler(
 				this.OnRowSelect);			
 			detailsControl = new ucItemProperties(string.Empty);
@@ -294,7 +294,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 			{
 				// As built, Controls[0] is the button itself; only a ucFilterBase placed ahead of
 				// it gives the filter's height.
-				panelFilter.Height = ((ucFilterBase)((object)panelFilter.Controls[0])).GetDefaultHeight()  + button1.Height + 8;
+				panelFilter.Height = ((ucFilterBase)panelFilter.Controls[0]).GetDefaultHeight()  + button1.Height + 8;
 			}
 			else
 			{

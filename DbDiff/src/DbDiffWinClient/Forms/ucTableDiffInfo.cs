@@ -422,7 +422,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 				{
 					// The diff data set's second table, at index 1, holds the per-object diff
 					// rows. They are filtered below to this schema and name.
-					DataTable table = ((DataSet)_databases.Diff).Tables[1];
+					DataTable table = _databases.Diff.Tables[1];
 					if (table != null)
 					{
 						DataView view = new DataView(table, 

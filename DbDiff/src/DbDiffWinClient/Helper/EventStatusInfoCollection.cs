@@ -31,7 +31,7 @@ namespace DbDiff.DbDiffWinClient.Helper
         {
             // The key list is built from original.KeysOriginalOrder, so the copy keeps the
             // original's insertion order.
-            innerHash = new Hashtable((IDictionary)original.innerHash);
+            innerHash = new Hashtable(original.innerHash);
             innerKeys = new ArrayList(original.KeysOriginalOrder);
         }
         /// <summary>
