@@ -202,12 +202,12 @@ namespace DbDiff.DbDiffWinClient.Forms
             this.isStructQuery = isStructQuery;
 
             // calculate the dimension
-            int newHeight = this._eventStatusInfos.Count * 16;
+            int newHeight = this._eventStatusInfos.Count * LABELHEIGHT;
             // The panel starts at 141 px. With 14 rows of 16 px, newHeight is 224, so the form
             // grows.
-            if (newHeight > 141)
+            if (newHeight > PANELMINHEIGHT)
             {
-                if (newHeight > 300)
+                if (newHeight > PANELMAXHEIGHT)
                 {
                     // Beyond 300 px the panel stops growing and AutoScroll lets the rows scroll.
                     newHeight = PANELMAXHEIGHT;
@@ -215,11 +215,11 @@ namespace DbDiff.DbDiffWinClient.Forms
 
                 // Every control below the panel moves by the same amount. With 224 this is 83:
                 // form 248+83=331, group 243, panel 224, close button top 299.
-                diff = newHeight - 141;
+                diff = newHeight - PANELMINHEIGHT;
                 this.Height = this.MinimumSize.Height + diff;
-                this.grpMain.Height = 160 + diff;
-                this.panelMain.Height = 141 + diff;
-                this.btnClose.Top = 216 + diff;
+                this.grpMain.Height = GROUPMINHEIGHT + diff;
+                this.panelMain.Height = PANELMINHEIGHT + diff;
+                this.btnClose.Top = CLOSEBUTTONTOP + diff;
             }
 
             // hide or let me close the form
