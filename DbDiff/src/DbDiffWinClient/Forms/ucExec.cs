@@ -81,8 +81,6 @@ namespace DbDiff.DbDiffWinClient.Forms
 			// The finally block always restores the default cursor, even when an exception is
 			// thrown.
 			this.Cursor = Cursors.WaitCursor;
-			string stype = String.Empty;
-			string schema = String.Empty;
 			string name = "Name";
 			try
 			{

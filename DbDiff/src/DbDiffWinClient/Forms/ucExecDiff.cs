@@ -100,8 +100,6 @@ namespace DbDiff.DbDiffWinClient.Forms
 			this.Cursor = Cursors.WaitCursor;					
 	
 						string s = "Name";
-						_ = string.Empty;
-						_ = string.Empty;
 						try
 						{
 							// _selectedRow may be null when nothing is selected; it is still
