@@ -99,15 +99,15 @@ namespace DbDiff.DbDiffWinClient.Forms
 		{
 			this.Cursor = Cursors.WaitCursor;					
 	
-						string s = "Name";
+						string colName = "Name";
 						try
 						{
 							// _selectedRow may be null when nothing is selected; it is still
 							// passed on to the details control.
 							if(_selectedRow != null)
 							{
-								if(_selectedRow[s] != null && _selectedRow[s] != DBNull.Value)
-									_selectedRow[s].ToString();					
+								if(_selectedRow[colName] != null && _selectedRow[colName] != DBNull.Value)
+									_selectedRow[colName].ToString();					
 								if(_selectedRow["SchemaName"] != null && _selectedRow["SchemaName"] != DBNull.Value)
 									_selectedRow["SchemaName"].ToString();					
 							}
