@@ -57,7 +57,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 				tableStyle.GridColumnStyles.Add(cs);
 			}
 
-			int p,s;
+			int dataWidth,msgWidth;
 			int i=0 ;
 			foreach (DataColumn col in data.Columns) 
 			{
@@ -80,12 +80,12 @@ namespace DbDiff.DbDiffWinClient.Forms
 							cs = new DataGridROTextboxColumn(pcol[ col.ColumnName ]);
 							cs.ReadOnly=true;
 						}
-						p= LongestField(dgDbDiffList,data.DefaultView,col.ColumnName ) ;
+						dataWidth= LongestField(dgDbDiffList,data.DefaultView,col.ColumnName ) ;
 						// As in GetCaptionName, a data table with no message table adds no width.
-						s= dataMsg.Tables.Contains( data.TableName ) ? LongestField(dgDbDiffList,dataMsg.Tables[ data.TableName ].DefaultView,col.ColumnName ) : 0;
+						msgWidth= dataMsg.Tables.Contains( data.TableName ) ? LongestField(dgDbDiffList,dataMsg.Tables[ data.TableName ].DefaultView,col.ColumnName ) : 0;
 						// The width is the larger of the data width and the message-table width,
 						// so captions and sample texts both fit.
-						cs.Width=(p>s?p:s);
+						cs.Width=(dataWidth>msgWidth?dataWidth:msgWidth);
 						
 						cs.MappingName = col.ColumnName ;
 						cs.HeaderText = captionName;
