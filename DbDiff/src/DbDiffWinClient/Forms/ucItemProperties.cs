@@ -105,22 +105,22 @@ namespace DbDiff.DbDiffWinClient.Forms
                 throw new ArgumentNullException("ERROR: Datarow is null! (ucItemProperties.SetData(DataRow))");
             }
             _properties.Clear();
-            string temp;
+            string valueString;
             for (int i = 0; i < data.ItemArray.Length; i++)
             {
                 if (data[i] == null)
                 {
                     // NULL and DBNULL are marker texts from the base class; DBNull.ToString()
                     // would give an empty string and hide the difference.
-                    temp = NULL;
+                    valueString = NULL;
                 }
                 else if (data[i] == System.DBNull.Value)
                 {
-                    temp = DBNULL;
+                    valueString = DBNULL;
                 }
-                else { temp = data[i].ToString(); }
+                else { valueString = data[i].ToString(); }
 
-                _properties.Add(data.Table.Columns[i].ColumnName, temp);
+                _properties.Add(data.Table.Columns[i].ColumnName, valueString);
             }
 
             //-if you want to display the values, call the base method
