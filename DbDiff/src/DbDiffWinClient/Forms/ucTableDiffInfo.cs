@@ -139,7 +139,7 @@ namespace DbDiff.DbDiffWinClient.Forms
             this.tabControlTableInfo.SelectedIndex = 0;
             this.tabControlTableInfo.Size = new System.Drawing.Size(728, 200);
             this.tabControlTableInfo.TabIndex = 10;
-            this.tabControlTableInfo.SelectedIndexChanged += new System.EventHandler(this.tabControlTableInfo_TabIndexChanged);
+            this.tabControlTableInfo.SelectedIndexChanged += new System.EventHandler(this.tabControlTableInfo_SelectedIndexChanged);
             // 
             // tabPageFields
             // 
@@ -498,7 +498,7 @@ namespace DbDiff.DbDiffWinClient.Forms
 		}
 		
 
-        private void tabControlTableInfo_TabIndexChanged(object sender, EventArgs e)
+        private void tabControlTableInfo_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }
