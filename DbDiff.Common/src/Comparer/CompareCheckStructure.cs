@@ -16,7 +16,7 @@ namespace DbDiff.Common.Comparer
             dv1Key = databaseCompare.DatabaseInfoBaseLeft.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.CheckByKey);
             dv2Name = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.CheckByTableName);
             dv2Key = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.CheckByKey);
-            rowColumnName = DataRowCompareIndex.Field;
+            compareIndex = DataRowCompareIndex.Field;
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace DbDiff.Common.Comparer
     public abstract class CompareDataStructure
     {
         protected readonly DatabaseObjectTypes objectType;
-        protected DataRowCompareIndex rowColumnName;
+        protected DataRowCompareIndex compareIndex;
         protected readonly DatabaseCompare cmp = null;
         protected string errorString = string.Empty;
         protected readonly DataRowCompare drCmp = null;
@@ -72,7 +72,7 @@ namespace DbDiff.Common.Comparer
 
             foreach (DataRowView rowView in rowsCollection)
             {
-                cmp.CurrentField = Convert.ToString(rowView.Row.ItemArray[(int)rowColumnName]);
+                cmp.CurrentField = Convert.ToString(rowView.Row.ItemArray[(int)compareIndex]);
 
                 // Both key views must use the same key columns, because key values from a left row
                 // are searched in the right view.
@@ -80,7 +80,7 @@ namespace DbDiff.Common.Comparer
 
                 if (indexRight != -1)
                 {
-                    string ret = drCmp.CompareRow(rowView.Row, dv2Key[indexRight].Row, this.objectType, (int)rowColumnName, cmp.CurrentOwner, cmp.CurrentName, cmp.CurrentField, indexName, cmp.ObjectID);
+                    string ret = drCmp.CompareRow(rowView.Row, dv2Key[indexRight].Row, this.objectType, (int)compareIndex, cmp.CurrentOwner, cmp.CurrentName, cmp.CurrentField, indexName, cmp.ObjectID);
 
                     if (ret.Length != 0)
                     {
@@ -117,7 +117,7 @@ namespace DbDiff.Common.Comparer
 
             foreach (var rowView in missingRows)
             {
-                cmp.CurrentField = Convert.ToString(rowView.Row.ItemArray[(int)rowColumnName]);
+                cmp.CurrentField = Convert.ToString(rowView.Row.ItemArray[(int)compareIndex]);
                 errorString += (errorString != string.Empty ? "," : string.Empty) + string.Format("Field missing(Db1):{0}", cmp.CurrentField);
                 this.AddDiff("Db1 missing");
             }

@@ -17,7 +17,7 @@ namespace DbDiff.Common.Comparer
             dv1Key = databaseCompare.DatabaseInfoBaseLeft.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignKeyByKey);
             dv2Name = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignKeyByTableName);
             dv2Key = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignKeyByKey);
-            rowColumnName = DataRowCompareIndex.IndexKey;
+            compareIndex = DataRowCompareIndex.IndexKey;
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace DbDiff.Common.Comparer
             dv1Key = databaseCompare.DatabaseInfoBaseLeft.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.IndexKeyByKey);
             dv2Name = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.IndexKeyByTableName);
             dv2Key = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.IndexKeyByKey);
-            rowColumnName = DataRowCompareIndex.IndexKey;
+            compareIndex = DataRowCompareIndex.IndexKey;
         }
 
         /// <summary>
