@@ -6,7 +6,7 @@ namespace DbDiff.Common.Comparer
 {
     /// <summary>
     /// Compares the check constraints of the current table in both databases, matched by key. Each
-    /// row is labelled by its Field column.
+    /// row is labelled by its Name column.
     /// </summary>
     public class CompareCheckStructure : CompareDataStructure
     {
@@ -16,7 +16,7 @@ namespace DbDiff.Common.Comparer
             dv1Key = databaseCompare.DatabaseInfoBaseLeft.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.CheckByKey);
             dv2Name = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.CheckByTableName);
             dv2Key = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.CheckByKey);
-            compareIndex = DataRowCompareIndex.Field;
+            compareIndex = DataRowCompareIndex.Check;
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace DbDiff.Common.Comparer
 {
     /// <summary>
     /// Compares the key rows of one foreign key, selected by indexName, for the current table. Each
-    /// row is labelled by its IndexKey column.
+    /// row is labelled by its Fkey column.
     /// </summary>
     sealed class CompareForeignKeyStructure : CompareDataStructure
     {
@@ -17,7 +17,7 @@ namespace DbDiff.Common.Comparer
             dv1Key = databaseCompare.DatabaseInfoBaseLeft.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignKeyByKey);
             dv2Name = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignKeyByTableName);
             dv2Key = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignKeyByKey);
-            compareIndex = DataRowCompareIndex.IndexKey;
+            compareIndex = DataRowCompareIndex.ForeignKey;
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace DbDiff.Common.Comparer
             dv2Name = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignByTableName);
             dv2Key = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignByKey);
             fld = new CompareForeignKeyStructure(databaseCompare, DatabaseObjectTypes.ForeignKey);
-            compareIndex = DataRowCompareIndex.Field;
+            compareIndex = DataRowCompareIndex.Foreign;
         }
 
         public override void CompareChildRows()

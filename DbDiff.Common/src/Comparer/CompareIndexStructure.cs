@@ -19,7 +19,7 @@ namespace DbDiff.Common.Comparer
             dv2Name = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.AllIndexByTableName);
             dv2Key = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.AllIndexByKey);
             Fields = new CompareIndexKeyStructure(databaseCompare, DatabaseObjectTypes.IndexKey);
-            compareIndex = DataRowCompareIndex.Field;
+            compareIndex = DataRowCompareIndex.Index;
         }
 
         public override void CompareChildRows()
