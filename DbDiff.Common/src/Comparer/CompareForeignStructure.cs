@@ -6,11 +6,11 @@ namespace DbDiff.Common.Comparer
 {
     /// <summary>
     /// Compares the foreign keys of the current table. For each key present on both sides, its key
-    /// rows are compared through fld.
+    /// rows are compared through foreignKeys.
     /// </summary>
     class CompareForeignStructure : CompareDataStructure
     {
-        readonly CompareForeignKeyStructure fld;
+        readonly CompareForeignKeyStructure foreignKeys;
 
         public CompareForeignStructure(DatabaseCompare databaseCompare, DatabaseObjectTypes objectType) : base(databaseCompare, objectType)
         {
@@ -18,15 +18,15 @@ namespace DbDiff.Common.Comparer
             dv1Key = databaseCompare.DatabaseInfoBaseLeft.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignByKey);
             dv2Name = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignByTableName);
             dv2Key = databaseCompare.DatabaseInfoBaseRight.DatabaseDataSets.GetDataView(DatabaseDataSets.DtView.ForeignByKey);
-            fld = new CompareForeignKeyStructure(databaseCompare, DatabaseObjectTypes.ForeignKey);
+            foreignKeys = new CompareForeignKeyStructure(databaseCompare, DatabaseObjectTypes.ForeignKey);
             compareIndex = DataRowCompareIndex.Foreign;
         }
 
         public override void CompareChildRows()
         {
-            // cmp.CurrentField holds the matched foreign key name here. fld.Compare then
+            // cmp.CurrentField holds the matched foreign key name here. foreignKeys.Compare then
             // overwrites it with key values while it runs.
-            string keys = fld.Compare(cmp.CurrentField);
+            string keys = foreignKeys.Compare(cmp.CurrentField);
             errorString += (errorString != string.Empty && keys != string.Empty ? "," : string.Empty) + keys;
         }
     }
