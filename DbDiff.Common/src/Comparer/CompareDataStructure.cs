@@ -94,7 +94,7 @@ namespace DbDiff.Common.Comparer
                 else
                 {
                     errorString += (errorString != string.Empty ? "," : string.Empty) + string.Format("Field missing(Db2):{0}", cmp.CurrentField);
-                    this.AddDiff("Db2 missing");
+                    this.AddDiff(CompareMsg.MsgDb2Missing);
                 }
             }
         }
@@ -119,7 +119,7 @@ namespace DbDiff.Common.Comparer
             {
                 cmp.CurrentField = Convert.ToString(rowView.Row.ItemArray[(int)compareIndex]);
                 errorString += (errorString != string.Empty ? "," : string.Empty) + string.Format("Field missing(Db1):{0}", cmp.CurrentField);
-                this.AddDiff("Db1 missing");
+                this.AddDiff(CompareMsg.MsgDb1Missing);
             }
         }
 
