@@ -259,9 +259,9 @@ namespace DbDiff.Common.Scripting
         /// Replace CREATE by ALTER on the script.
         /// </summary>
         /// <param name="objectsTypes">Type of the object</param>
-        /// <param name="script2">The script</param>
+        /// <param name="script">The script</param>
         /// <returns>A new script with ALTER.</returns>
-        private string Script(DatabaseObjectTypes objectsTypes, string script2)
+        private string Script(DatabaseObjectTypes objectsTypes, string script)
         {
             StringBuilder result = new StringBuilder();
             Regex rg = null;
@@ -271,7 +271,7 @@ namespace DbDiff.Common.Scripting
             if (!regexList.TryGetValue(objectsTypes, out rg))
                 throw new NullReferenceException(string.Format("No regex for: {0}", objectsTypes));
 
-            MatchCollection matches = rg.Matches(script2);
+            MatchCollection matches = rg.Matches(script);
             if (matches.Count != 0)
             {
                 StringBuilder createClause = new StringBuilder();
@@ -279,8 +279,8 @@ namespace DbDiff.Common.Scripting
                 // Text before the first match, such as header comments, is kept, and only the
                 // CREATE word is replaced. For example, "-- note\r\ncreate proc p" becomes "--
                 // note\r\nALTER proc p".
-                createClause.Append(script2.Substring(0, matches[0].Groups[1].Index));
-                alterClause.Append("ALTER" + script2.Substring(matches[0].Groups[1].Index + matches[0].Groups[1].Length));
+                createClause.Append(script.Substring(0, matches[0].Groups[1].Index));
+                alterClause.Append("ALTER" + script.Substring(matches[0].Groups[1].Index + matches[0].Groups[1].Length));
 
                 result.Remove(0, result.Length);
                 result.Append(createClause);
