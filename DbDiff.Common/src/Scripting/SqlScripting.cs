@@ -251,7 +251,7 @@ namespace DbDiff.Common.Scripting
                 DtObjects.Details.FindBySchemaNameName(schema, name);
             // Objects not found in Details give an empty script.
             if (currentRow != null)
-                result = Convert.ToString(currentRow.Text);
+                result = currentRow.Text;
             return result;
         }
 
