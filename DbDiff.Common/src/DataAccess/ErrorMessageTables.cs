@@ -24,13 +24,13 @@ namespace DbDiff.Common.DataAccess
             // positions follow the enum declaration values rather than the order of the blocks
             // below. Code that keeps an index should get it from FindIndexByName and not assume a
             // fixed position.
-            string[] autoCodes = Enum.GetNames(typeof(DatabaseObjectTypes));
-            foreach (string formCode in autoCodes)
+            string[] typeNames = Enum.GetNames(typeof(DatabaseObjectTypes));
+            foreach (string typeName in typeNames)
             {
                 // A table is created for every enum member, including members with no column block
                 // below; those tables exist but have no columns. Adding an enum member therefore
                 // always adds a table.
-                Tables.Add(new DataTable(formCode));
+                Tables.Add(new DataTable(typeName));
             }
 
             // Each lookup below assumes the name in DatabaseObjectDictionary.ObjectTypes is
