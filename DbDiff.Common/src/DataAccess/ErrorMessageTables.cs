@@ -34,7 +34,7 @@ namespace DbDiff.Common.DataAccess
             }
 
             // Each lookup below assumes the name in DatabaseObjectDictionary.ObjectTypes is
-            // exactly the enum member name used at line 26. If the two differ, FindIndexByName
+            // exactly the enum member name of its table. If the two differ, FindIndexByName
             // returns -1 and Tables[-1] throws ArgumentOutOfRangeException. Every block from here
             // to the end of the constructor relies on this.
             int idx = FindIndexByName(DatabaseObjectDictionary.ObjectTypes[DatabaseObjectTypes.Table]);
@@ -250,8 +250,8 @@ namespace DbDiff.Common.DataAccess
             Tables[idx].Columns["GeneratedName"].Caption = "false";
             Tables[idx].Columns["UsesDatabaseCollation"].Caption = "Uses database collation";
 
-            // Index rows describe the index itself. Its key columns go to the IndexKey table at
-            // line 438, which repeats SchemaName, TableName, Name and IndId so the two can be
+            // Index rows describe the index itself. Its key columns go to the IndexKey table
+            // below, which repeats SchemaName, TableName, Name and IndId so the two can be
             // matched.
             idx = FindIndexByName(DatabaseObjectDictionary.ObjectTypes[DatabaseObjectTypes.Index]);
             Tables[idx].Columns.AddRange(new DataColumn[] {  new DataColumn("SchemaName"),
@@ -305,7 +305,7 @@ namespace DbDiff.Common.DataAccess
 
             
             // Foreign describes the constraint and its referenced table (RSchema, RTableName). The
-            // column pairs are in ForeignKey at line 457, which repeats SchemaName, TableName and
+            // column pairs are in ForeignKey below, which repeats SchemaName, TableName and
             // Name.
             idx = FindIndexByName(DatabaseObjectDictionary.ObjectTypes[DatabaseObjectTypes.Foreign]);
             Tables[idx].Columns.AddRange(new DataColumn[] {  new DataColumn("SchemaName"),
@@ -399,8 +399,8 @@ namespace DbDiff.Common.DataAccess
             Tables[idx].Columns["UserAccess"].Caption = "Indicates which users can access the database.";
 
             // The column name ProcuctVersion is spelled this way in both the AddRange and the
-            // caption line. Renaming it in one place only breaks the caption lookup at line 378,
-            // and any caller using the name breaks too.
+            // caption line. Renaming it in one place only breaks its caption lookup, and any
+            // caller using the name breaks too.
             idx = FindIndexByName(DatabaseObjectDictionary.ObjectTypes[DatabaseObjectTypes.Server]);
             Tables[idx].Columns.AddRange(new DataColumn[] { new DataColumn("Server"), 
 													new DataColumn("Name"), 
