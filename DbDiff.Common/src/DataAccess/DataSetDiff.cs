@@ -197,17 +197,17 @@ namespace DbDiff.Common.DataAccess
         /// If you call FindRows on a DataView whose RowFilter property is set to a non-empty string, 
         /// FindRows first applies the new RowFilter and then returns the resulting array of DataRowView objects.
         /// </summary>
-        /// <param name="obj"></param>
+        /// <param name="keys"></param>
         /// <param name="isSort"></param>
         /// <returns></returns>
-        public DataRowView[] FindRows(object[] obj, bool isSort)
+        public DataRowView[] FindRows(object[] keys, bool isSort)
         {
             // The filter is reapplied lazily because the view may be shared with another
             // DataViewDs holding a different filter.
             if (dv.RowFilter != null)
                 if (dv.RowFilter != NewRowFilter) dv.RowFilter = NewRowFilter;
 
-            DataRowView[] rows = dv.FindRows(obj);
+            DataRowView[] rows = dv.FindRows(keys);
 
             if (isSort && sorter != null)
             {
@@ -221,14 +221,14 @@ namespace DbDiff.Common.DataAccess
         /// <summary>
         /// default RowFilter 
         /// </summary>
-        /// <param name="obj"></param>
+        /// <param name="keys"></param>
         /// <param name="sorter">new IComparer</param>
         /// <returns></returns>
-        public DataRowView[] FindRows(object[] obj, IComparer sorter)
+        public DataRowView[] FindRows(object[] keys, IComparer sorter)
         {
             if (dv.RowFilter != NewRowFilter) dv.RowFilter = NewRowFilter;
 
-            DataRowView[] rows = dv.FindRows(obj);
+            DataRowView[] rows = dv.FindRows(keys);
             if (sorter != null)
             {
                 Array.Sort(rows, 0, rows.Length, sorter);
@@ -236,10 +236,10 @@ namespace DbDiff.Common.DataAccess
             return rows;
         }
 
-        public int Find(object[] obj)
+        public int Find(object[] keys)
         {
             if (dv != null && dv.RowFilter != NewRowFilter) dv.RowFilter = NewRowFilter;
-            return dv.Find(obj);
+            return dv.Find(keys);
         }
 
         public string[] GetKeysName()
@@ -249,11 +249,11 @@ namespace DbDiff.Common.DataAccess
 
         public object[] GetRowKeysValue(DataRow row)
         {
-            object[] objs = new object[Lengt];
+            object[] keys = new object[Lengt];
             // Builds the key values of a row in the same order as the sort, ready to pass to Find
             // or FindRows.
-            for (int i = 0; i < Lengt; i++) objs[i] = row.ItemArray[keysOrdinal[i]];
-            return objs;
+            for (int i = 0; i < Lengt; i++) keys[i] = row.ItemArray[keysOrdinal[i]];
+            return keys;
         }
 
         public void Dispose()
