@@ -155,7 +155,7 @@ namespace DbDiff.Common.Model
         {
             // Message text is kept as written for the left direction and swapped for the right, so
             // "missing" always refers to the target side.
-            string mstTrem = Msg;
+            string convertedMsg = Msg;
             switch (direction)
             {
                 case UpgradeDirection.FromLeft:
@@ -164,15 +164,15 @@ namespace DbDiff.Common.Model
                     switch (Msg)
                     {
                         case "Db1 missing":
-                            mstTrem = "Db2 missing";
+                            convertedMsg = "Db2 missing";
                             break;
                         case "Db2 missing":
-                            mstTrem = "Db1 missing";
+                            convertedMsg = "Db1 missing";
                             break;
                     }
                     break;
             }
-            return mstTrem;
+            return convertedMsg;
         }
 
         private void SetScriptingOption(string Msg)
@@ -183,9 +183,9 @@ namespace DbDiff.Common.Model
             scriptingOption.Alter = false;
             scriptingOption.Drop = false;
 
-            string Msgterm = MissingMessageConvert(Msg);
+            string convertedMsg = MissingMessageConvert(Msg);
 
-            switch (Msgterm)
+            switch (convertedMsg)
             {
                 case "Db2 missing":
                     scriptingOption.Create = true;
