@@ -33,20 +33,20 @@ namespace DbDiff.Common.Model
 			switch (ex)
 			{
 				case Executes.Comment1:
-					comment.Add(new Regex("--.*", RegexOptions.Compiled | RegexOptions.Multiline));
+					patterns.Add(new Regex("--.*", RegexOptions.Compiled | RegexOptions.Multiline));
 					break;
 				case Executes.WhiteSpace:
 					// Removes every space, tab and line break, not just repeated ones, so words
 					// run together.
-					comment.Add(new Regex("[ \t\r\n]", RegexOptions.Compiled | RegexOptions.Multiline));
+					patterns.Add(new Regex("[ \t\r\n]", RegexOptions.Compiled | RegexOptions.Multiline));
 					break;
 				case Executes.Comment2:
 					// Without Singleline the dot stops at line breaks, so block comments that span
 					// lines are not removed.
-					comment.Add(new Regex(@"/\*.*?\*/", RegexOptions.Compiled | RegexOptions.Multiline));
+					patterns.Add(new Regex(@"/\*.*?\*/", RegexOptions.Compiled | RegexOptions.Multiline));
 					break;
 				case Executes.Email:
-					comment.Add(new Regex(@"^[\w-]+(?:\.[\w-]+)*@(?:[\w-]+\.)+[a-zA-Z]{2,7}$", RegexOptions.Compiled | RegexOptions.Multiline));
+					patterns.Add(new Regex(@"^[\w-]+(?:\.[\w-]+)*@(?:[\w-]+\.)+[a-zA-Z]{2,7}$", RegexOptions.Compiled | RegexOptions.Multiline));
 					break;
 			}
 		}
@@ -54,8 +54,8 @@ namespace DbDiff.Common.Model
 		public void Init(Executes[] exs)
 		{
 			// Init replaces the list rather than adding to it.
-			if (comment.Count != 0)
-				comment.Clear();
+			if (patterns.Count != 0)
+				patterns.Clear();
 
 			foreach (Executes e in exs)
 			{
@@ -67,9 +67,9 @@ namespace DbDiff.Common.Model
 		{
 			// Applies the patterns in turn, each on the output of the one before, so order
 			// matters; with no patterns the input comes back unchanged.
-			return comment.Cast<Regex>().Aggregate(s, (current, re) => re.Replace(current, string.Empty));
+			return patterns.Cast<Regex>().Aggregate(s, (current, re) => re.Replace(current, string.Empty));
 		}
 
-		private readonly ArrayList comment = new ArrayList();
+		private readonly ArrayList patterns = new ArrayList();
 	}
 }
