@@ -59,7 +59,7 @@ namespace DbDiff.Common.Helper
             tempConfig.LogLevel = (LogLevel)Enum.Parse(typeof(LogLevel), AppConfig.GetValue("LogLevel", Defaultloglevel.ToString()), true);
             tempConfig.LogFile = Path.Combine(appDataFolder, AppConfig.GetValue("LogFile", Defaultlogfile));
 
-            string windowstate;
+            string text;
 
             try
             {
@@ -84,8 +84,8 @@ namespace DbDiff.Common.Helper
                     byte[] decrypted = tempConfig.Decrypt(buf);
 
                     UTF8Encoding utf8 = new UTF8Encoding();
-                    windowstate = utf8.GetString(decrypted);
-                    xmlDoc.LoadXml(windowstate);
+                    text = utf8.GetString(decrypted);
+                    xmlDoc.LoadXml(text);
                 }
                 else
                 {
@@ -101,11 +101,11 @@ namespace DbDiff.Common.Helper
                 }
                 else
                 {
-                    windowstate = XmlHelper.GetChildKeyValue(clientNode, "clientwindowstate", FormWindowState.Normal.ToString());
+                    text = XmlHelper.GetChildKeyValue(clientNode, "clientwindowstate", FormWindowState.Normal.ToString());
 
                     // Unknown state names fall back to Normal. IsDefined is case-sensitive, so
                     // only exact names such as "Maximized" are kept.
-                    tempConfig.ClientWindowState = Enum.IsDefined(typeof(FormWindowState), windowstate) ? (FormWindowState)Enum.Parse(typeof(FormWindowState), windowstate, true) : FormWindowState.Normal;
+                    tempConfig.ClientWindowState = Enum.IsDefined(typeof(FormWindowState), text) ? (FormWindowState)Enum.Parse(typeof(FormWindowState), text, true) : FormWindowState.Normal;
 
                     if(tempConfig.ClientWindowState == FormWindowState.Minimized)
                     {
@@ -115,10 +115,10 @@ namespace DbDiff.Common.Helper
 
                     // Text that is not a number, or is too large for an int, falls back to the
                     // minimum width. Numbers below the minimum are kept as read.
-                    windowstate = XmlHelper.GetChildKeyValue(clientNode, "clientwindowwidth", Clientwindowminwidth.ToString());
+                    text = XmlHelper.GetChildKeyValue(clientNode, "clientwindowwidth", Clientwindowminwidth.ToString());
                     try
                     {
-                        tempConfig.ClientWindowWidth = Convert.ToInt32(windowstate);
+                        tempConfig.ClientWindowWidth = Convert.ToInt32(text);
                     }
                     catch (Exception)
                     {
@@ -127,10 +127,10 @@ namespace DbDiff.Common.Helper
 
                     // Same fallback for height: bad text gives the minimum height, while small
                     // numbers are kept.
-                    windowstate = XmlHelper.GetChildKeyValue(clientNode, "clientwindowheight", Clientwindowminheight.ToString());
+                    text = XmlHelper.GetChildKeyValue(clientNode, "clientwindowheight", Clientwindowminheight.ToString());
                     try
                     {
-                        tempConfig.ClientWindowHeight = Convert.ToInt32(windowstate);
+                        tempConfig.ClientWindowHeight = Convert.ToInt32(text);
                     }
                     catch (Exception)
                     {
@@ -311,8 +311,8 @@ namespace DbDiff.Common.Helper
                 if (isEncrypted)
                 {
                     UTF8Encoding utf8 = new UTF8Encoding();
-                    byte[] encrypted = utf8.GetBytes(sb.ToString());
-                    byte[] buf = config.Encrypt(encrypted);
+                    byte[] plain = utf8.GetBytes(sb.ToString());
+                    byte[] buf = config.Encrypt(plain);
 
                     File.WriteAllBytes(config.ConfigFile, buf);
                 }
