@@ -367,20 +367,20 @@ namespace DbDiff.Common.Model
                 var foreignKeysRows = DatabaseInfo.DatabaseDataSets.GetForeignKeys(fr.SchemaName, fr.TableName, fr.Name);
                 // A key with no column rows keeps its current generated name.
                 if (foreignKeysRows.Length <= 0) continue;
-                var sb = string.Empty;
+                var keyColumns = string.Empty;
 
-                foreach (var fkeys in foreignKeysRows.Select(t => (DbObjectsDs.ForeignKeyRow)t.Row))
+                foreach (var keyRow in foreignKeysRows.Select(t => (DbObjectsDs.ForeignKeyRow)t.Row))
                 {
-                    sb = sb + fkeys.Fkey + ",";
-                    sb = sb + fkeys.Rkey + ",";
+                    keyColumns = keyColumns + keyRow.Fkey + ",";
+                    keyColumns = keyColumns + keyRow.Rkey + ",";
                 }
 
                 // Drops the trailing comma. Example: columns A→X and B→Y give "A,X,B,Y".
-                sb = sb.Remove(sb.LastIndexOf(","), 1);
+                keyColumns = keyColumns.Remove(keyColumns.LastIndexOf(","), 1);
 
                 // Result is schema,table,name,column pairs, so the same key can be matched across
                 // both databases.
-                fr.GeneratedName = fr.SchemaName + "," + fr.TableName + "," + fr.Name + "," + sb;
+                fr.GeneratedName = fr.SchemaName + "," + fr.TableName + "," + fr.Name + "," + keyColumns;
             }
         }
 
@@ -397,10 +397,10 @@ namespace DbDiff.Common.Model
                 var idxKeysRows = DatabaseInfo.DatabaseDataSets.GetIndexKeys(ir.SchemaName, ir.TableName, ir.Name);
                 if (idxKeysRows.Length <= 0) continue;
                 // Joins the column names with a trailing comma, which the next line removes.
-                var sb = idxKeysRows.Select(t => (DbObjectsDs.IndexKeyRow)t.Row).Aggregate(string.Empty, (current, irk) => current + (irk.ColumnName + ","));
-                sb = sb.Remove(sb.LastIndexOf(","), 1);
+                var keyColumns = idxKeysRows.Select(t => (DbObjectsDs.IndexKeyRow)t.Row).Aggregate(string.Empty, (current, irk) => current + (irk.ColumnName + ","));
+                keyColumns = keyColumns.Remove(keyColumns.LastIndexOf(","), 1);
                 // Example: schema dbo, table T, name IX, columns A and B give "dbo,T,IX,A,B".
-                ir.GeneratedName = ir.SchemaName + "," + ir.TableName + "," + ir.Name + "," + sb;
+                ir.GeneratedName = ir.SchemaName + "," + ir.TableName + "," + ir.Name + "," + keyColumns;
             }
         }
 
