@@ -74,8 +74,7 @@ namespace DbDiff.Common.Model
         {
             var dlgt = new AsyncLoadDelegate(SetDbObjects);
 
-            var cb = new AsyncCallback(GetAsyncResults);
-            var ar = dlgt.BeginInvoke(selectedDatabase, cb, null);
+            dlgt.BeginInvoke(selectedDatabase, new AsyncCallback(GetAsyncResults), null);
         }
 
         /// <summary>
@@ -132,51 +131,37 @@ namespace DbDiff.Common.Model
                 {
                     // Server and database settings are filtered by server and database name and
                     // carry the connection string as the second event name.
-                    var pm0 = new SetParameters(selectedDatabase,
-                                                DatabaseObjectTypes.Server, DatabaseInfo.Server, DatabaseInfo.Server, "server", DatabaseInfo.ConnectionString);
-
-                    parameters.Add(pm0);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.Server, DatabaseInfo.Server, DatabaseInfo.Server, "server", DatabaseInfo.ConnectionString));
                 }
 
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareDatabase"))
                 {
-                    var pm1 = new SetParameters(selectedDatabase,
-                                                DatabaseObjectTypes.Database, DatabaseInfo.Server, DatabaseInfo.Database, "database", DatabaseInfo.ConnectionString);
-
-                    parameters.Add(pm1);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.Database, DatabaseInfo.Server, DatabaseInfo.Database, "database", DatabaseInfo.ConnectionString));
                 }
 
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareSchema"))
                 {
-                    var pm1 = new SetParameters(selectedDatabase,
-                                                DatabaseObjectTypes.User, _schemaName, _objectName, "users");
-
-                    parameters.Add(pm1);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.User, _schemaName, _objectName, "users"));
                 }
 
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareUdt"))
                 {
-                    var pm2 = new SetParameters(selectedDatabase,
-                                                DatabaseObjectTypes.UDT, _schemaName, _objectName, "udts");
-
-                    parameters.Add(pm2);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.UDT, _schemaName, _objectName, "udts"));
                 }
 
-                var pm3 = new SetParameters(selectedDatabase,
-                                            DatabaseObjectTypes.Default, _schemaName, _objectName, "defaults");
-
-                parameters.Add(pm3);
+                parameters.Add(new SetParameters(selectedDatabase,
+                                                 DatabaseObjectTypes.Default, _schemaName, _objectName, "defaults"));
 
 
-                var pm4 = new SetParameters(selectedDatabase,
-                                            DatabaseObjectTypes.DefaultCnst, _schemaName, _objectName, "default constraint");
+                parameters.Add(new SetParameters(selectedDatabase,
+                                                 DatabaseObjectTypes.DefaultCnst, _schemaName, _objectName, "default constraint"));
 
-                parameters.Add(pm4);
-
-                var pm5 = new SetParameters(selectedDatabase,
-                                            DatabaseObjectTypes.Rule, _schemaName, _objectName, "rules");
-
-                parameters.Add(pm5);
+                parameters.Add(new SetParameters(selectedDatabase,
+                                                 DatabaseObjectTypes.Rule, _schemaName, _objectName, "rules"));
 
 
                 //Cashing for UDT-------------------------------
@@ -188,18 +173,14 @@ namespace DbDiff.Common.Model
                 parameters = new List<SetParameters>();
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareTable"))
                 {
-                    var pm6 = new SetParameters(selectedDatabase,
-                                                DatabaseObjectTypes.Table, _schemaName, _objectName, "tables");
-
-                    parameters.Add(pm6);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.Table, _schemaName, _objectName, "tables"));
 
                     // Field details are skipped when only object existence is compared.
                     if (!_onlyExists)
                     {
-                        var pm7 = new SetParameters(selectedDatabase,
-                                                    DatabaseObjectTypes.Fields, _schemaName, _objectName, "fields");
-
-                        parameters.Add(pm7);
+                        parameters.Add(new SetParameters(selectedDatabase,
+                                                         DatabaseObjectTypes.Fields, _schemaName, _objectName, "fields"));
                     }
 
                     // This reads the table count before the tables of this call are loaded, so it
@@ -218,15 +199,11 @@ namespace DbDiff.Common.Model
                 parameters = new List<SetParameters>();
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareIndex"))
                 {
-                    var pm9 = new SetParameters(selectedDatabase,
-                                                DatabaseObjectTypes.Index, _schemaName, _objectName, "indexes");
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.Index, _schemaName, _objectName, "indexes"));
 
-                    parameters.Add(pm9);
-
-                    var pm9Key = new SetParameters(selectedDatabase,
-                                                   DatabaseObjectTypes.IndexKey, _schemaName, _objectName, "index key");
-
-                    parameters.Add(pm9Key);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.IndexKey, _schemaName, _objectName, "index key"));
                 }
 
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareForeign"))
@@ -234,15 +211,11 @@ namespace DbDiff.Common.Model
                     // Foreign keys are skipped only when that single table is known to have none.
                     if ((tableNotEmpty && DatabaseInfo.DatabaseDataSets._Table[0].TableHasForeignKey) || !tableNotEmpty)
                     {
-                        var pm10 = new SetParameters(selectedDatabase,
-                                                     DatabaseObjectTypes.Foreign, _schemaName, _objectName, "foreignes");
+                        parameters.Add(new SetParameters(selectedDatabase,
+                                                         DatabaseObjectTypes.Foreign, _schemaName, _objectName, "foreignes"));
 
-                        parameters.Add(pm10);
-
-                        var pm10Key = new SetParameters(selectedDatabase,
-                                                     DatabaseObjectTypes.ForeignKey, _schemaName, _objectName, "foreignes");
-
-                        parameters.Add(pm10Key);
+                        parameters.Add(new SetParameters(selectedDatabase,
+                                                         DatabaseObjectTypes.ForeignKey, _schemaName, _objectName, "foreignes"));
                     }
                 }
 
@@ -251,53 +224,41 @@ namespace DbDiff.Common.Model
                     // Check constraints follow the same single-table shortcut as foreign keys.
                     if ((tableNotEmpty && DatabaseInfo.DatabaseDataSets._Table[0].TableHasCheckCnst) || !tableNotEmpty)
                     {
-                        var pm11 = new SetParameters(selectedDatabase,
-                                                     DatabaseObjectTypes.Check, _schemaName, _objectName, "check constraints");
-
-                        parameters.Add(pm11);
+                        parameters.Add(new SetParameters(selectedDatabase,
+                                                         DatabaseObjectTypes.Check, _schemaName, _objectName, "check constraints"));
                     }
                 }
 
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareProc"))
                 {
-                    var pm12 = new SetParameters(selectedDatabase,
-                                                 DatabaseObjectTypes.Procedure, _schemaName, _objectName, "procedures");
-
-                    parameters.Add(pm12);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.Procedure, _schemaName, _objectName, "procedures"));
                 }
 
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareTrigger"))
                 {
-                    var pm13 = new SetParameters(selectedDatabase,
-                                                 DatabaseObjectTypes.Trigger, _schemaName, _objectName, "triggers");
-
-                    parameters.Add(pm13);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.Trigger, _schemaName, _objectName, "triggers"));
                 }
 
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareView"))
                 {
-                    var pm14 = new SetParameters(selectedDatabase, DatabaseObjectTypes.View, _schemaName, _objectName,
-                                                 "views");
-
-                    parameters.Add(pm14);
+                    parameters.Add(new SetParameters(selectedDatabase, DatabaseObjectTypes.View, _schemaName, _objectName,
+                                                     "views"));
                 }
 
                 if (DatabaseInfo.SqlObjectOptions.GetCompareOptionBoolValue("CompareFunction"))
                 {
-                    var pm15 = new SetParameters(selectedDatabase,
-                                                 DatabaseObjectTypes.Function, _schemaName, _objectName, "functions");
-
-                    parameters.Add(pm15);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.Function, _schemaName, _objectName, "functions"));
                 }
 
                 if (!_onlyExists)
                 {
                     // Definition text is fetched only for a full comparison, not an existence
                     // check.
-                    var pm19 = new SetParameters(selectedDatabase,
-                                                 DatabaseObjectTypes.Details, _schemaName, _objectName, "Procedure text");
-
-                    parameters.Add(pm19);
+                    parameters.Add(new SetParameters(selectedDatabase,
+                                                     DatabaseObjectTypes.Details, _schemaName, _objectName, "Procedure text"));
                 }
 
                 //Cashing for (indexes, fkeys, chkcnstr, procedures, triggers ,views ,functions ,details) table---------------------------
