@@ -561,8 +561,7 @@ namespace DbDiff.Common.Helper
         /// </summary>
         public static XmlNode CreateXmlNode( XmlDocument document, XmlNode parentNode, string nodeName ) 
         {
-            XmlNode node = parentNode.AppendChild( document.CreateElement( nodeName ) );
-            return node;
+            return parentNode.AppendChild( document.CreateElement( nodeName ) );
         }
 
         /// <summary>
