@@ -190,10 +190,10 @@ namespace DbDiff.WinClient.Forms.DbItems
 		/// </summary>
 		protected override void UpdateView()
 		{
-			bool isEqual1;
-			bool isEqual2;
+			bool isBool;
+			bool isEqual;
 			string name;
-			int j = 0;
+			int notCommonCount = 0;
             
 			lblTitle.Text = _title;
 			// An empty title hides the label instead of leaving a blank strip.
@@ -222,41 +222,41 @@ namespace DbDiff.WinClient.Forms.DbItems
 
 				// A value reading "true" or "false" in any case is drawn as a check box instead of
 				// a label.
-				isEqual1 = ((_properties1[i].ToLower()=="true" || _properties1[i].ToLower()=="false"));
+				isBool = ((_properties1[i].ToLower()=="true" || _properties1[i].ToLower()=="false"));
 				// The comparison ignores case; a name missing on the right counts as different.
-				isEqual2 = (_properties2[name] != null) && (_properties1[name].ToLower() == _properties2[name].ToLower());
+				isEqual = (_properties2[name] != null) && (_properties1[name].ToLower() == _properties2[name].ToLower());
 				
-				if (isEqual1)
+				if (isBool)
 				{
 					// The next check state change is reverted once and not forwarded; see
 					// OnCheckStateChanged.
 					isUpdate = false;
-					CreateCheckBox("chk" + name + "1", name, 8 + (i * 18), 8, 180, (_properties1[i].ToLower() == "true"), isEqual2, true);
+					CreateCheckBox("chk" + name + "1", name, 8 + (i * 18), 8, 180, (_properties1[i].ToLower() == "true"), isEqual, true);
 				}
 				else
 				{
-					CreateTextBox(i, _properties1.GetKey(i), _properties1.GetKey(i) + "1", _properties1[i], 8 + (i * 18), 8, 180, isEqual2, true);
+					CreateTextBox(i, _properties1.GetKey(i), _properties1.GetKey(i) + "1", _properties1[i], 8 + (i * 18), 8, 180, isEqual, true);
 				}
 
 
-				// A name the left row has and the right lacks leaves the right column blank; j
-				// counts these rows.
+				// A name the left row has and the right lacks leaves the right column blank;
+				// notCommonCount counts these rows.
 				if (_properties2[name] != null)
 				{
-					if (isEqual1)
+					if (isBool)
 					{
 						isUpdate = false;
-						CreateCheckBox("chk" + name + "2", name, 8 + (i * 18), 0, x, (_properties2[name].ToLower() == "true"), isEqual2, false);
+						CreateCheckBox("chk" + name + "2", name, 8 + (i * 18), 0, x, (_properties2[name].ToLower() == "true"), isEqual, false);
 					}
 					else
 					{
-						CreateTextBox(i, name, name + "2", _properties2[name], 8 + (i * 18), 0, x, isEqual2, false);
+						CreateTextBox(i, name, name + "2", _properties2[name], 8 + (i * 18), 0, x, isEqual, false);
 					}
 				}
 				else
 				{
-					// j counts the left rows that have no right value.
-					j++;
+					// notCommonCount counts the left rows that have no right value.
+					notCommonCount++;
 				}
 			}
 			
@@ -264,23 +264,23 @@ namespace DbDiff.WinClient.Forms.DbItems
 			int row = _properties1.Count;
 			for (int i =0; i < _properties2.Count; i++)
 			{
-				isEqual1 = false;
+				isEqual = false;
 				name = _properties2.GetKey(i);
 
 				// Only names missing on the left are drawn here; shared names were handled above.
 				if (_properties1[name] == null)
 				{
-					isEqual2 = ((_properties2[i].ToLower()=="true" || _properties2[i].ToLower()=="false"));
+					isBool = ((_properties2[i].ToLower()=="true" || _properties2[i].ToLower()=="false"));
 					
-					if (isEqual2)
+					if (isBool)
 					{
 						isUpdate = false;
 						// With three left rows, the first right-only name sits at top 8 + 3 * 18 = 62.
-						CreateCheckBox("chk" + name + "2", name, 8 + row * 18, 0, x, (_properties2[i].ToLower()=="true"), isEqual1, true);
+						CreateCheckBox("chk" + name + "2", name, 8 + row * 18, 0, x, (_properties2[i].ToLower()=="true"), isEqual, true);
 					}
 					else
 					{
-						CreateTextBox(i, name, name + "2", _properties2[i], 8 + row * 18, 0, x, isEqual1, true);
+						CreateTextBox(i, name, name + "2", _properties2[i], 8 + row * 18, 0, x, isEqual, true);
 					}
 					row++;
 				}
@@ -303,44 +303,44 @@ namespace DbDiff.WinClient.Forms.DbItems
 		/// </summary>
 		private void CreateCheckBox(string name, string text, int top, int labelLeft, int left, bool value, bool isEqual, bool isVisibleLabel)
 		{
-			Label Label1	 = new Label();
-			CheckBox Number	 = new CheckBox();
+			Label lblName	 = new Label();
+			CheckBox chk	 = new CheckBox();
 
-			Number.Name             = name;
+			chk.Name                = name;
 			if (isVisibleLabel)
 			{
-				Label1.Name				= "lbl" + name;
-				Label1.Text				= text;
-				Label1.Left				= labelLeft;
-				Label1.Height			= 14;
-				Label1.Width			= UcItemDiffProperties.PROPERTYNAMEWIDTH;
-				Label1.Top				= top;
-				Label1.TextAlign		= ContentAlignment.MiddleLeft;
+				lblName.Name			= "lbl" + name;
+				lblName.Text			= text;
+				lblName.Left			= labelLeft;
+				lblName.Height			= 14;
+				lblName.Width			= UcItemDiffProperties.PROPERTYNAMEWIDTH;
+				lblName.Top				= top;
+				lblName.TextAlign		= ContentAlignment.MiddleLeft;
 			}
 			// 
-			// chkActive
+			// chk
 			// 
-			Number.Text				= "";
-			Number.CheckAlign		= ContentAlignment.MiddleLeft;
-			Number.Left				= left;
-			Number.Height			= 14;
-			Number.Width			= 192;
-			Number.Top				= top;				
+			chk.Text				= "";
+			chk.CheckAlign			= ContentAlignment.MiddleLeft;
+			chk.Left				= left;
+			chk.Height				= 14;
+			chk.Width				= 192;
+			chk.Top					= top;				
 			if (!isEqual)
 			{
 				if (isVisibleLabel)
-					Label1.ForeColor = Color.Red;
+					lblName.ForeColor = Color.Red;
 			}
-			Number.Checked			= value;
+			chk.Checked				= value;
 
 			// The label is added even when hidden; with no text or size it stays unseen.
-			panelMain.Controls.Add(Label1);
-			panelMain.Controls.Add(Number);
+			panelMain.Controls.Add(lblName);
+			panelMain.Controls.Add(chk);
             
 			// Sends the label behind the value control, since they share the same row.
-			Label1.SendToBack();
+			lblName.SendToBack();
 
-			Number.CheckStateChanged += new EventHandler(OnCheckStateChanged);
+			chk.CheckStateChanged += new EventHandler(OnCheckStateChanged);
 		}
 
 		/// <summary>
@@ -348,40 +348,40 @@ namespace DbDiff.WinClient.Forms.DbItems
 		/// </summary>
 		private void CreateTextBox(int index, string labelText, string name, string value, int top, int labelLeft, int valueLeft, bool isEqual, bool isVisibleLabel)
 		{
-			Label Label1 = new Label();
-			Label Number = new Label();
+			Label lblName = new Label();
+			Label lblValue = new Label();
 
 			if (isVisibleLabel)
 			{
-				Label1.Name				= "lbl" + name;
-				Label1.Text				= labelText;
-				Label1.Left				= labelLeft;
-				Label1.Height			= 14;
-				Label1.Width			= UcItemDiffProperties.PROPERTYNAMEWIDTH;
-				Label1.Top				= top;
-				Label1.TextAlign		= ContentAlignment.MiddleLeft;
+				lblName.Name			= "lbl" + name;
+				lblName.Text			= labelText;
+				lblName.Left			= labelLeft;
+				lblName.Height			= 14;
+				lblName.Width			= UcItemDiffProperties.PROPERTYNAMEWIDTH;
+				lblName.Top				= top;
+				lblName.TextAlign		= ContentAlignment.MiddleLeft;
 			}
 			// 
-			// txtCheckConstraintName
+			// lblValue
 			// 
-			Number.Name				= "txt" + name;
-			Number.Text				= value;
-			Number.Left				= valueLeft;
-			Number.Height			= 14;
-			Number.Top				= top;
-			Number.BorderStyle		= BorderStyle.None;
-			Number.Width			= UcItemDiffProperties.PROPERTYVALUEWIDTH;
+			lblValue.Name			= "txt" + name;
+			lblValue.Text			= value;
+			lblValue.Left			= valueLeft;
+			lblValue.Height			= 14;
+			lblValue.Top			= top;
+			lblValue.BorderStyle	= BorderStyle.None;
+			lblValue.Width			= UcItemDiffProperties.PROPERTYVALUEWIDTH;
 			if (!isEqual)
 			{
 				if (isVisibleLabel)
-					Label1.ForeColor = Color.Red;
-				Number.ForeColor = Color.Red;
+					lblName.ForeColor = Color.Red;
+				lblValue.ForeColor = Color.Red;
 			}
 
-			panelMain.Controls.Add(Label1);
-			panelMain.Controls.Add(Number);
+			panelMain.Controls.Add(lblName);
+			panelMain.Controls.Add(lblValue);
             
-			Label1.SendToBack();
+			lblName.SendToBack();
 		}
 
 		/// <summary>
