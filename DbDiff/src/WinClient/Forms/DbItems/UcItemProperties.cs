@@ -157,59 +157,59 @@ namespace DbDiff.WinClient.Forms.DbItems
 					// The next check change is reverted and not forwarded; see
 					// OnCheckStateChanged.
 					isUpdate = false;
-					CheckBox Number = new CheckBox();
+					CheckBox chkBox = new CheckBox();
 
-					Number.Name				= "chk" + _properties.Keys[i];
+					chkBox.Name				= "chk" + _properties.Keys[i];
 					// 
-					// chkActive
+					// chkBox
 					// 
-					Number.Text				= _properties.GetKey(i);
-					Number.Left				= 8;
-					Number.Height			= 14;
-					Number.Width			= 188;
+					chkBox.Text				= _properties.GetKey(i);
+					chkBox.Left				= 8;
+					chkBox.Height			= 14;
+					chkBox.Width			= 188;
 					// (8 + i) * 18 starts the rows at 144, so row 0 is at 144 and row 1 at 162.
-					Number.Top				= (8 + i) * 18;
-					Number.CheckAlign		= ContentAlignment.MiddleRight;
+					chkBox.Top				= (8 + i) * 18;
+					chkBox.CheckAlign		= ContentAlignment.MiddleRight;
 					
-					Number.Checked			= (_properties[i].ToLower() == "true");
+					chkBox.Checked			= (_properties[i].ToLower() == "true");
 
-					Number.CheckStateChanged += new EventHandler(OnCheckStateChanged);
+					chkBox.CheckStateChanged += new EventHandler(OnCheckStateChanged);
 
-					panelMain.Controls.Add(Number);
+					panelMain.Controls.Add(chkBox);
                 }
                 else
                 {
-                    Label labelLabel = new Label();
+                    Label lblName = new Label();
 					// 
 					// lblName
 					// 
-					labelLabel.Name			= "lbl" + _properties.Keys[i];
-					labelLabel.Text			= _properties.GetKey(i);
-					labelLabel.Left			= 8;
-					labelLabel.Height		= 14;
-					labelLabel.Width		= 168;
-					labelLabel.Top			= (8 + i) * 18;
-					labelLabel.TextAlign	= ContentAlignment.MiddleLeft;
+					lblName.Name			= "lbl" + _properties.Keys[i];
+					lblName.Text			= _properties.GetKey(i);
+					lblName.Left			= 8;
+					lblName.Height			= 14;
+					lblName.Width			= 168;
+					lblName.Top				= (8 + i) * 18;
+					lblName.TextAlign		= ContentAlignment.MiddleLeft;
 
-                    TextBox value = new TextBox();
+                    TextBox txtValue = new TextBox();
 					// 
 					// txtValue
 					// 
-					value.Name				= "txt" + _properties.Keys[i];
-					value.Text				= _properties[i];
-					value.Left				= 180;
-					value.Height			= 14;
-					value.Top				= (8 + i) * 18;
-					value.ReadOnly			= true;
-					value.BorderStyle		= BorderStyle.None;
-					value.Anchor			= ((System.Windows.Forms.AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right));
+					txtValue.Name			= "txt" + _properties.Keys[i];
+					txtValue.Text			= _properties[i];
+					txtValue.Left			= 180;
+					txtValue.Height			= 14;
+					txtValue.Top			= (8 + i) * 18;
+					txtValue.ReadOnly		= true;
+					txtValue.BorderStyle	= BorderStyle.None;
+					txtValue.Anchor			= ((System.Windows.Forms.AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right));
 
 					// The value fills the panel's current width less an 8-pixel margin, and the
 					// Right anchor then keeps it stretched.
-					value.Width				= panelMain.Width - value.Left - 8;
+					txtValue.Width			= panelMain.Width - txtValue.Left - 8;
 
-                    panelMain.Controls.Add(labelLabel);
-                    panelMain.Controls.Add(value);
+                    panelMain.Controls.Add(lblName);
+                    panelMain.Controls.Add(txtValue);
                 }
 			}
 		}
