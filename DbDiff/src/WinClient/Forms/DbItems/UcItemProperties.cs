@@ -202,7 +202,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 					txtValue.Top			= (8 + i) * 18;
 					txtValue.ReadOnly		= true;
 					txtValue.BorderStyle	= BorderStyle.None;
-					txtValue.Anchor			= ((System.Windows.Forms.AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right));
+					txtValue.Anchor			= AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 
 					// The value fills the panel's current width less an 8-pixel margin, and the
 					// Right anchor then keeps it stretched.
