@@ -231,11 +231,11 @@ namespace DbDiff.WinClient.Forms.DbItems
 					// The next check state change is reverted once and not forwarded; see
 					// OnCheckStateChanged.
 					isUpdate = false;
-					CreateCheckBox("chk" + name + "1", name, 8 + (i * 18), 8, 180, (_properties1[i].ToLower() == "true"), isEqual, true);
+					CreateCheckBox("chk" + name + "1", name, PROPERTYTOP + (i * 18), PROPERTYNAMELEFT, PROPERTYVALUELEFT, (_properties1[i].ToLower() == "true"), isEqual, true);
 				}
 				else
 				{
-					CreateTextBox(i, _properties1.GetKey(i), _properties1.GetKey(i) + "1", _properties1[i], 8 + (i * 18), 8, 180, isEqual, true);
+					CreateTextBox(i, _properties1.GetKey(i), _properties1.GetKey(i) + "1", _properties1[i], PROPERTYTOP + (i * 18), PROPERTYNAMELEFT, PROPERTYVALUELEFT, isEqual, true);
 				}
 
 
@@ -246,11 +246,11 @@ namespace DbDiff.WinClient.Forms.DbItems
 					if (isBool)
 					{
 						isUpdate = false;
-						CreateCheckBox("chk" + name + "2", name, 8 + (i * 18), 0, x, (_properties2[name].ToLower() == "true"), isEqual, false);
+						CreateCheckBox("chk" + name + "2", name, PROPERTYTOP + (i * 18), 0, x, (_properties2[name].ToLower() == "true"), isEqual, false);
 					}
 					else
 					{
-						CreateTextBox(i, name, name + "2", _properties2[name], 8 + (i * 18), 0, x, isEqual, false);
+						CreateTextBox(i, name, name + "2", _properties2[name], PROPERTYTOP + (i * 18), 0, x, isEqual, false);
 					}
 				}
 				else
@@ -276,11 +276,11 @@ namespace DbDiff.WinClient.Forms.DbItems
 					{
 						isUpdate = false;
 						// With three left rows, the first right-only name sits at top 8 + 3 * 18 = 62.
-						CreateCheckBox("chk" + name + "2", name, 8 + row * 18, 0, x, (_properties2[i].ToLower()=="true"), isEqual, true);
+						CreateCheckBox("chk" + name + "2", name, PROPERTYTOP + row * 18, 0, x, (_properties2[i].ToLower()=="true"), isEqual, true);
 					}
 					else
 					{
-						CreateTextBox(i, name, name + "2", _properties2[i], 8 + row * 18, 0, x, isEqual, true);
+						CreateTextBox(i, name, name + "2", _properties2[i], PROPERTYTOP + row * 18, 0, x, isEqual, true);
 					}
 					row++;
 				}
@@ -312,7 +312,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 				lblName.Name			= "lbl" + name;
 				lblName.Text			= text;
 				lblName.Left			= labelLeft;
-				lblName.Height			= 14;
+				lblName.Height			= PROPERTYHEIGHT;
 				lblName.Width			= UcItemDiffProperties.PROPERTYNAMEWIDTH;
 				lblName.Top				= top;
 				lblName.TextAlign		= ContentAlignment.MiddleLeft;
@@ -323,7 +323,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 			chk.Text				= "";
 			chk.CheckAlign			= ContentAlignment.MiddleLeft;
 			chk.Left				= left;
-			chk.Height				= 14;
+			chk.Height				= PROPERTYHEIGHT;
 			chk.Width				= 192;
 			chk.Top					= top;				
 			if (!isEqual)
@@ -356,7 +356,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 				lblName.Name			= "lbl" + name;
 				lblName.Text			= labelText;
 				lblName.Left			= labelLeft;
-				lblName.Height			= 14;
+				lblName.Height			= PROPERTYHEIGHT;
 				lblName.Width			= UcItemDiffProperties.PROPERTYNAMEWIDTH;
 				lblName.Top				= top;
 				lblName.TextAlign		= ContentAlignment.MiddleLeft;
@@ -367,7 +367,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 			lblValue.Name			= "txt" + name;
 			lblValue.Text			= value;
 			lblValue.Left			= valueLeft;
-			lblValue.Height			= 14;
+			lblValue.Height			= PROPERTYHEIGHT;
 			lblValue.Top			= top;
 			lblValue.BorderStyle	= BorderStyle.None;
 			lblValue.Width			= UcItemDiffProperties.PROPERTYVALUEWIDTH;

@@ -164,8 +164,8 @@ namespace DbDiff.WinClient.Forms.DbItems
 					// chkBox
 					// 
 					chkBox.Text				= _properties.GetKey(i);
-					chkBox.Left				= 8;
-					chkBox.Height			= 14;
+					chkBox.Left				= PROPERTYNAMELEFT;
+					chkBox.Height			= PROPERTYHEIGHT;
 					chkBox.Width			= 188;
 					// (8 + i) * 18 starts the rows at 144, so row 0 is at 144 and row 1 at 162.
 					chkBox.Top				= (8 + i) * 18;
@@ -185,8 +185,8 @@ namespace DbDiff.WinClient.Forms.DbItems
 					// 
 					lblName.Name			= "lbl" + _properties.Keys[i];
 					lblName.Text			= _properties.GetKey(i);
-					lblName.Left			= 8;
-					lblName.Height			= 14;
+					lblName.Left			= PROPERTYNAMELEFT;
+					lblName.Height			= PROPERTYHEIGHT;
 					lblName.Width			= 168;
 					lblName.Top				= (8 + i) * 18;
 					lblName.TextAlign		= ContentAlignment.MiddleLeft;
@@ -197,8 +197,8 @@ namespace DbDiff.WinClient.Forms.DbItems
 					// 
 					txtValue.Name			= "txt" + _properties.Keys[i];
 					txtValue.Text			= _properties[i];
-					txtValue.Left			= 180;
-					txtValue.Height			= 14;
+					txtValue.Left			= PROPERTYVALUELEFT;
+					txtValue.Height			= PROPERTYHEIGHT;
 					txtValue.Top			= (8 + i) * 18;
 					txtValue.ReadOnly		= true;
 					txtValue.BorderStyle	= BorderStyle.None;
