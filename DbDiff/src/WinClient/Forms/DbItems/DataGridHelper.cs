@@ -16,7 +16,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 
         public static DataGridTableStyle TableStyle(DataTable data, System.ComponentModel.PropertyDescriptorCollection pcol, DataGrid dgDbDiffList, FirstColum firstColumn)
         {
-            ErrorMessageTables csharplink = new ErrorMessageTables();
+            ErrorMessageTables dataMsg = new ErrorMessageTables();
 
             DataGridTableStyle ts = new DataGridTableStyle();
             ts.MappingName = data.TableName;
@@ -46,7 +46,7 @@ namespace DbDiff.WinClient.Forms.DbItems
                 // firstColumn, so All (-1) keeps all and Second (1) drops the first two.
                 if ((!UcDbDiffList.isDiff(data)) & colNo > (int)firstColumn | (UcDbDiffList.isDiff(data)))
                 {
-                    caption = GetCaptionName(csharplink, data.TableName, column.ColumnName, column.Caption);
+                    caption = GetCaptionName(dataMsg, data.TableName, column.ColumnName, column.Caption);
                     
                     // A caption of "false" in any letter case hides the column from the grid.
                     if (caption.ToLower() != "false")
@@ -67,15 +67,15 @@ namespace DbDiff.WinClient.Forms.DbItems
                         }
 
                         // This measures the column's values in the grid data, not the header text.
-                        int headerLength = LongestField(dgDbDiffList, data.DefaultView, column.ColumnName);
+                        int dataWidth = LongestField(dgDbDiffList, data.DefaultView, column.ColumnName);
 
                         // As in GetCaptionName, a table not in ErrorMessageTables (-1) adds no width.
-                        int i = csharplink.FindIndexByName(data.TableName);
-                        int valueLength = i > -1 ? LongestField(dgDbDiffList, csharplink.Tables[i].DefaultView, column.ColumnName) : 0;
+                        int i = dataMsg.FindIndexByName(data.TableName);
+                        int messageWidth = i > -1 ? LongestField(dgDbDiffList, dataMsg.Tables[i].DefaultView, column.ColumnName) : 0;
 
                         // The width is the larger of the two measured widths, e.g. 120 px from the
                         // data and 95 px from the message table gives 120.
-                        myColumns.Width = headerLength > valueLength ? headerLength : valueLength;
+                        myColumns.Width = dataWidth > messageWidth ? dataWidth : messageWidth;
 
                         myColumns.MappingName = column.ColumnName;
                         myColumns.HeaderText = caption;
