@@ -100,16 +100,16 @@ namespace DbDiff.WinClient.Forms.DbItems
             Cursor = Cursors.WaitCursor;
             {
                 string schemaName = string.Empty;
-                string columnName = string.Empty;
-                string objectName = "Name";
+                string objectName = string.Empty;
+                string columnName = "Name";
                  
                 
                 try
                 {
                     if (_selectedRow != null)
                     {
-                        if (_selectedRow[objectName] != null && _selectedRow[objectName] != DBNull.Value)
-                            columnName = _selectedRow[objectName].ToString();
+                        if (_selectedRow[columnName] != null && _selectedRow[columnName] != DBNull.Value)
+                            objectName = _selectedRow[columnName].ToString();
                         if (_selectedRow.Table.Columns.Contains("SchemaName") &&
                             _selectedRow["SchemaName"] != null && _selectedRow["SchemaName"] != DBNull.Value)
                             schemaName = _selectedRow["SchemaName"].ToString();

@@ -86,14 +86,14 @@ namespace DbDiff.WinClient.Forms.DbItems
             Cursor = Cursors.WaitCursor;
             {
                 var schemaName = string.Empty;
-                var columnName = string.Empty;
+                var objectName = string.Empty;
 
                 try
                 {
                     if (_selectedRow != null)
                     {
                         if (_selectedRow["Name"] != null && _selectedRow["Name"] != DBNull.Value)
-                            columnName = _selectedRow["Name"].ToString();
+                            objectName = _selectedRow["Name"].ToString();
                         // This assumes every diff row has a SchemaName column; the DataRow indexer
                         // throws for a missing column.
                         if (_selectedRow["SchemaName"] != null && _selectedRow["SchemaName"] != DBNull.Value)
