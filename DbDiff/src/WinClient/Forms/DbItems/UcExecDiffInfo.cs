@@ -34,8 +34,8 @@ namespace DbDiff.WinClient.Forms.DbItems
 
 		private void DiffViewInit(Databases databases)
 		{
-			string text1 = string.Empty;
-			string text2 = string.Empty;
+			string scriptLeft = string.Empty;
+			string scriptRight = string.Empty;
 
 			this._databases = databases;
 
@@ -45,10 +45,10 @@ namespace DbDiff.WinClient.Forms.DbItems
 
 			// The schema, name and type come from the row given to the base, so base.Init must run
 			// before this.
-			text1 = this._databases.DatabaseLeft.DatabaseObjects.SqlScripting.Script(this._schema,this._name,this._dbobjectstable );
-			text2 = this._databases.DatabaseRight.DatabaseObjects.SqlScripting.Script(this._schema,this._name,this._dbobjectstable );
+			scriptLeft = this._databases.DatabaseLeft.DatabaseObjects.SqlScripting.Script(this._schema,this._name,this._dbobjectstable );
+			scriptRight = this._databases.DatabaseRight.DatabaseObjects.SqlScripting.Script(this._schema,this._name,this._dbobjectstable );
 
-			this.diffView.Init(text1, text2);
+			this.diffView.Init(scriptLeft, scriptRight);
 		}
 
 		#region "Common Methods"
