@@ -41,9 +41,9 @@ namespace DbDiff.WinClient.Forms.DbItems {
     /// the first row is shown.
     /// </summary>
     protected override void UpdateFormData() {
-      DataTable node = this.Data.GetRawDatatable(DatabaseObjectTypes.Database);
+      DataTable databaseTable = this.Data.GetRawDatatable(DatabaseObjectTypes.Database);
       this.LblHeader.Text = Title;
-      ((UcItemProperties)this.DetailsControl).SetData(node.Rows[0]);
+      ((UcItemProperties)this.DetailsControl).SetData(databaseTable.Rows[0]);
     }
 
 	public void SetData(string[] names, string[] values) {
