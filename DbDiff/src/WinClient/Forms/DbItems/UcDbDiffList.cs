@@ -211,11 +211,9 @@ namespace DbDiff.WinClient.Forms.DbItems
 		{
 			// isDifferent is False for objects that differ or are missing. A true option shows only
 			// those, a false one every object.
-			string filterExpression =
+			return
 				ConfigInstance.Config.CompareOptions.GetCompareOptionBoolValue ("IsShowOnlyDifferent")
 				? " isDifferent = False " : " isDifferent IS NOT NULL ";
-
-			return filterExpression;
 		}
 
 		protected  DataGridTableStyle  CreateTableStyle (DataTable data,DatabaseObjectTypes itemTypeInfo, DataGridHelper.FirstColum firstColumn)
