@@ -85,9 +85,8 @@ namespace DbDiff.WinClient.Forms.DbItems
                 return;
             }
 
-            // Hiding the first two columns keeps them out of the grid; the filter below uses
-            // SchemaName and TableName, so these are likely those keys and the table remains
-            // filterable by them.
+            // The first two columns, SchemaName and TableName, are hidden from the grid; the
+            // filter below still uses them.
             database.GetRawDatatable(databaseObjectTypes).Columns[0].ColumnMapping = MappingType.Hidden;
             database.GetRawDatatable(databaseObjectTypes).Columns[1].ColumnMapping = MappingType.Hidden;
 
