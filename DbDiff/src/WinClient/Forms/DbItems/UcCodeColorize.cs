@@ -109,15 +109,15 @@ namespace DbDiff.WinClient.Forms.DbItems
             scintillaControl1.Clipboard.Copy();
         }
 
-        private void MnuPaste_Select(object sender, EventArgs e)
+        private void MnuPaste_Click(object sender, EventArgs e)
         {
         }
 
-        private void MnuDelete_Select(object sender, EventArgs e)
+        private void MnuDelete_Click(object sender, EventArgs e)
         {
         }
 
-        private void MnuSelectAll_Select(object sender, EventArgs e)
+        private void MnuSelectAll_Click(object sender, EventArgs e)
         {
             scintillaControl1.Selection.SelectAll();
         }
@@ -213,13 +213,13 @@ namespace DbDiff.WinClient.Forms.DbItems
             mnuPaste.Index = 5;
             mnuPaste.Shortcut = Shortcut.CtrlV;
             mnuPaste.Text = "&Paste";
-            mnuPaste.Click += MnuPaste_Select;
+            mnuPaste.Click += MnuPaste_Click;
             // 
             // mnuDelete
             // 
             mnuDelete.Index = 6;
             mnuDelete.Text = "&Delete";
-            mnuDelete.Click += MnuDelete_Select;
+            mnuDelete.Click += MnuDelete_Click;
             // 
             // menuItem5
             // 
@@ -231,7 +231,7 @@ namespace DbDiff.WinClient.Forms.DbItems
             mnuSelectAll.Index = 8;
             mnuSelectAll.Shortcut = Shortcut.CtrlA;
             mnuSelectAll.Text = "Select &All";
-            mnuSelectAll.Click += MnuSelectAll_Select;
+            mnuSelectAll.Click += MnuSelectAll_Click;
             // 
             // UcCodeColorize
             // 
