@@ -157,23 +157,23 @@ namespace DbDiff.WinClient.Forms
         /// </summary>
         private void InitializeDepend()
         {
-            string val;
+            string dependList;
             foreach (var o in ConfigInstance.Config.CompareOptions.CompareOptionsList)
             {
                 if (o.ControlledBy.Trim().Length == 0)
                 {
                     continue;
                 }
-                val = null;
+                dependList = null;
                 if (this.depend.ContainsKey(o.ControlledBy))
                 {
-                    val = (string)this.depend[o.ControlledBy];
+                    dependList = (string)this.depend[o.ControlledBy];
                     // SortedList.Add throws on an existing key, so the old entry is removed and
                     // re-added with the extended list.
                     this.depend.Remove(o.ControlledBy);
                 }
-                val = (string.IsNullOrEmpty(val)) ? o.Name : string.Format("{0},{1}", val, o.Name);
-                this.depend.Add(o.ControlledBy, val);
+                dependList = (string.IsNullOrEmpty(dependList)) ? o.Name : string.Format("{0},{1}", dependList, o.Name);
+                this.depend.Add(o.ControlledBy, dependList);
             }
         }
 
@@ -305,31 +305,31 @@ namespace DbDiff.WinClient.Forms
         /// </summary>
         private void TmpCheckBox_Change(object sender, EventArgs e)
         {
-            var res = (CheckBox)sender;
+            var checkBox = (CheckBox)sender;
             // Strips the three-character "chk" prefix given in AddCheckBox. The remainder must
             // equal a CompareOption.Name, or FindIndex returns -1 and the list lookup below fails.
-            var optionName = res.Name.Substring(3);
+            var optionName = checkBox.Name.Substring(3);
             var configIndex = ConfigInstance.Config.CompareOptions.CompareOptionsList.FindIndex(z => z.Name == optionName);
             if (ConfigInstance.Config.CompareOptions.CompareOptionsList[configIndex].Recompare)
             {
-                if (!this.recompare.ContainsKey(res.Name))
+                if (!this.recompare.ContainsKey(checkBox.Name))
                 {
-                    this.recompare.Add(res.Name, res.Checked);
+                    this.recompare.Add(checkBox.Name, checkBox.Checked);
                 }
                 else
                 {
-                    this.recompare.Remove(res.Name);
+                    this.recompare.Remove(checkBox.Name);
                 }
             }
             if (ConfigInstance.Config.CompareOptions.CompareOptionsList[configIndex].Reload)
             {
-                if (!this.reload.ContainsKey(res.Name))
+                if (!this.reload.ContainsKey(checkBox.Name))
                 {
-                    this.reload.Add(res.Name, res.Checked);
+                    this.reload.Add(checkBox.Name, checkBox.Checked);
                 }
                 else
                 {
-                    this.reload.Remove(res.Name);
+                    this.reload.Remove(checkBox.Name);
                 }
             }
             if (!this.depend.ContainsKey(optionName))
@@ -346,7 +346,7 @@ namespace DbDiff.WinClient.Forms
                 chck = (CheckBox)this.FindControl($"chk{d}");
                 if (chck != null)
                 {
-                    chck.Checked = res.Checked;
+                    chck.Checked = checkBox.Checked;
                 }
             }
         }
@@ -426,9 +426,9 @@ namespace DbDiff.WinClient.Forms
             {
                 // Options with a blank UIType belong to the general "CompareOptions" page. All
                 // others go to the page whose Tag equals their UIType.
-                bool b1 = o.UIType.Trim().Length == 0 && optionsPanel.Tag.ToString() == "CompareOptions";
-                bool b2 = o.UIType == optionsPanel.Tag.ToString();
-                if (!b1 && !b2)
+                bool onGeneralPage = o.UIType.Trim().Length == 0 && optionsPanel.Tag.ToString() == "CompareOptions";
+                bool onTypePage = o.UIType == optionsPanel.Tag.ToString();
+                if (!onGeneralPage && !onTypePage)
                 {
                     continue;
                 }
@@ -450,8 +450,8 @@ namespace DbDiff.WinClient.Forms
             {
                 // On the general page check boxes stretch with the panel. On typed pages labels
                 // are middle-aligned instead.
-                var b1 = optionsPanel.Tag.ToString().ToLower() == "compareoptions" && o.UIType.Trim().Length == 0;
-                var b2 = o.UIType == optionsPanel.Tag.ToString();
+                var onGeneralPage = optionsPanel.Tag.ToString().ToLower() == "compareoptions" && o.UIType.Trim().Length == 0;
+                var onTypePage = o.UIType == optionsPanel.Tag.ToString();
 
                 if (o.Visible && !visible || !o.Visible && visible)
                 {
@@ -461,10 +461,10 @@ namespace DbDiff.WinClient.Forms
                 switch (o.CompareOptionControlType)
                 {
                     case CompareOptionControlType.CheckBox:
-                        optionsPanel.Controls.Add(this.AddCheckBox(o, optionsPanel, b1, i));
+                        optionsPanel.Controls.Add(this.AddCheckBox(o, optionsPanel, onGeneralPage, i));
                         break;
                     case CompareOptionControlType.TextBox:
-                        var label = AddLabel(o, b2, i);
+                        var label = AddLabel(o, onTypePage, i);
                         optionsPanel.Controls.Add(label);
                         var tmpTextBox = this.AddTextBox(o, optionsPanel, label);
                         optionsPanel.Controls.Add(tmpTextBox);
