@@ -344,11 +344,11 @@ namespace DbDiff.WinClient.Helper
         /// <summary>
         /// database is the DatabaseInfo that owns dbInfo; it is marked loaded when the load ends.
         /// </summary>
-        public ItemLoadThread(DatabaseObjects dbInfo, DatabaseInfoBase Obj, SqlCompareOptions sqloption, bool onlyExists, SelectedDatabase selectedDatabase, DatabaseInfo database)
+        public ItemLoadThread(DatabaseObjects dbInfo, DatabaseInfoBase dbObjects, SqlCompareOptions sqloption, bool onlyExists, SelectedDatabase selectedDatabase, DatabaseInfo database)
             : base()
         {
             _dbInfo = dbInfo;
-            _dbObjects = Obj;
+            _dbObjects = dbObjects;
             _compareOptions = sqloption;
             _onlyExists = onlyExists;
             _selectedDatabase = selectedDatabase;
