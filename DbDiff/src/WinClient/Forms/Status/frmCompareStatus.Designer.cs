@@ -33,7 +33,7 @@ namespace DbDiff.WinClient.Forms.Status
             // 
             // btnClose
             // 
-            this.btnClose.Anchor = (AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right));
+            this.btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnClose.Location = new System.Drawing.Point(432, 312);
             this.btnClose.Name = "btnClose";
@@ -43,7 +43,7 @@ namespace DbDiff.WinClient.Forms.Status
             // 
             // grpMain
             // 
-            this.grpMain.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+            this.grpMain.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.grpMain.Controls.Add(this.txtCompareInfo);
             this.grpMain.Location = new System.Drawing.Point(8, 48);
             this.grpMain.Name = "grpMain";
@@ -66,7 +66,7 @@ namespace DbDiff.WinClient.Forms.Status
             // 
             // grpTitle
             // 
-            this.grpTitle.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+            this.grpTitle.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.grpTitle.Controls.Add(this.lblTitle);
             this.grpTitle.Location = new System.Drawing.Point(8, 0);
             this.grpTitle.Name = "grpTitle";
@@ -76,7 +76,7 @@ namespace DbDiff.WinClient.Forms.Status
             // 
             // lblTitle
             // 
-            this.lblTitle.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
+            this.lblTitle.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.lblTitle.Location = new System.Drawing.Point(8, 8);
             this.lblTitle.Name = "lblTitle";
             this.lblTitle.Size = new System.Drawing.Size(488, 32);
