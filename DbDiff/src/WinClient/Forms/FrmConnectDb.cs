@@ -116,9 +116,7 @@ namespace DbDiff.WinClient.Forms
         {
             using (var _RegisterForm = new FrmRegisterServer())
             {
-                var _FormResult = _RegisterForm.ShowDialog();
-
-                if (_FormResult == DialogResult.OK)
+                if (_RegisterForm.ShowDialog() == DialogResult.OK)
                 {
                     UpdateFormData();
                 }

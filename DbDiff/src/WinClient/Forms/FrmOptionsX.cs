@@ -466,8 +466,7 @@ namespace DbDiff.WinClient.Forms
                     case CompareOptionControlType.TextBox:
                         var label = AddLabel(o, onTypePage, i);
                         optionsPanel.Controls.Add(label);
-                        var tmpTextBox = this.AddTextBox(o, optionsPanel, label);
-                        optionsPanel.Controls.Add(tmpTextBox);
+                        optionsPanel.Controls.Add(this.AddTextBox(o, optionsPanel, label));
                         break;
                     default:
                         throw new NotImplementedException(string.Format("This control type is not implemented: {0}", o.CompareOptionControlType));
