@@ -1009,7 +1009,7 @@ namespace DbDiff.WinClient.Forms
             this.panelForeignConstraint.Size = new System.Drawing.Size(216, 176);
             this.panelForeignConstraint.TabIndex = 2;
             this.panelForeignConstraint.Visible = false;
-            this.panelForeignConstraint.Paint += new System.Windows.Forms.PaintEventHandler(this.panelCheckConstraint_Paint);
+            this.panelForeignConstraint.Paint += new System.Windows.Forms.PaintEventHandler(this.panelForeignConstraint_Paint);
             // 
             // label6
             // 
@@ -1118,7 +1118,7 @@ namespace DbDiff.WinClient.Forms
             this.panelCheckConstraint.Size = new System.Drawing.Size(216, 120);
             this.panelCheckConstraint.TabIndex = 2;
             this.panelCheckConstraint.Visible = false;
-            this.panelCheckConstraint.Paint += new System.Windows.Forms.PaintEventHandler(this.panelForeignConstraint_Paint);
+            this.panelCheckConstraint.Paint += new System.Windows.Forms.PaintEventHandler(this.panelCheckConstraint_Paint);
             // 
             // label7
             // 
