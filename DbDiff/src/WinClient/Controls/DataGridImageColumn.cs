@@ -8,7 +8,7 @@ namespace DbDiff.WinClient.Controls
 {
     /// <summary>
     /// A read-only column that paints, for the compare message (Msg) of the row, its image instead
-    /// of its text. The images are blank placeholders until art exists.
+    /// of its text. The images are blank.
     /// </summary>
     public class DataGridImageColumn : DataGridColumnStyle
     {
