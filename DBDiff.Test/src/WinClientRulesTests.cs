@@ -265,7 +265,8 @@ namespace DBDiff.Test
         }
 
         /// <summary>
-        /// A properties view made with a title shows that title above its values.
+        /// A properties view made with a title shows that title above its values, the first value
+        /// at the top of its panel.
         /// </summary>
         [Fact]
         public void PropertiesViewShowsItsTitle()
@@ -279,6 +280,7 @@ namespace DBDiff.Test
                 var title = Find<Label>(properties, "lblTitle");
                 Assert.Equal("Server properties", title.Text);
                 Assert.True(title.Visible);
+                Assert.Equal(8, Find<Label>(properties, "lblName").Top);
             }
         }
 

@@ -167,8 +167,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 					chkBox.Left				= PROPERTYNAMELEFT;
 					chkBox.Height			= PROPERTYHEIGHT;
 					chkBox.Width			= 188;
-					// (8 + i) * 18 starts the rows at 144, so row 0 is at 144 and row 1 at 162.
-					chkBox.Top				= (8 + i) * 18;
+					chkBox.Top				= PROPERTYTOP + i * 18;
 					chkBox.CheckAlign		= ContentAlignment.MiddleRight;
 					
 					chkBox.Checked			= (_properties[i].ToLower() == "true");
@@ -188,7 +187,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 					lblName.Left			= PROPERTYNAMELEFT;
 					lblName.Height			= PROPERTYHEIGHT;
 					lblName.Width			= 168;
-					lblName.Top				= (8 + i) * 18;
+					lblName.Top				= PROPERTYTOP + i * 18;
 					lblName.TextAlign		= ContentAlignment.MiddleLeft;
 
                     TextBox txtValue = new TextBox();
@@ -199,7 +198,7 @@ namespace DbDiff.WinClient.Forms.DbItems
 					txtValue.Text			= _properties[i];
 					txtValue.Left			= PROPERTYVALUELEFT;
 					txtValue.Height			= PROPERTYHEIGHT;
-					txtValue.Top			= (8 + i) * 18;
+					txtValue.Top			= PROPERTYTOP + i * 18;
 					txtValue.ReadOnly		= true;
 					txtValue.BorderStyle	= BorderStyle.None;
 					txtValue.Anchor			= AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
