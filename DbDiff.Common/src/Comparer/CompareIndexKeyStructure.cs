@@ -7,7 +7,7 @@ namespace DbDiff.Common.Comparer
 {
     /// <summary>
     /// Compares the columns of one index, selected by indexName, for the current table. Each row is
-    /// labelled by its IndexKey column.
+    /// labelled by its ColumnName column.
     /// </summary>
     public class CompareIndexKeyStructure : CompareDataStructure
     {
