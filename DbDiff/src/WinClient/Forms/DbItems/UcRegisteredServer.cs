@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace DbDiff.WinClient.Forms.DbItems
 {
 	/// <summary>
-	/// Summary description for UcDbDiffRegisteredServer.
+	/// Summary description for UcRegisteredServer.
 	/// </summary>
 	public class UcRegisteredServer : UcDbDiffBase
 	{
