@@ -58,6 +58,47 @@ namespace DBDiff.Test
                 Assert.All(pictures, p => Assert.True(p.Image != null, p.Name));
             }
         }
+
+        /// <summary>
+        /// Loading a side again, in a new dialog, loads it as the first load does: the handlers of
+        /// the earlier, closed dialog and its worker no longer run.
+        /// </summary>
+        [Fact]
+        public void LoadDialogLoadsTheSameSideAgainInANewDialog()
+        {
+            StandIn.CreateDatabase("winclient_again", "CREATE TABLE item (id int PRIMARY KEY);");
+            NewConfig();
+            var errors = new List<string>();
+            using (var frmMain = new FrmMain())
+            using (var closeErrors = new Timer { Interval = 200 })
+            {
+                // A failed load shows in a modal FrmError: note it and close it.
+                closeErrors.Tick += (sender, e) =>
+                {
+                    foreach (var frmError in Application.OpenForms.OfType<FrmError>().ToList())
+                    {
+                        errors.Add(string.Join(" ", MainWindowTests.Descendants(frmError).OfType<TextBox>().Select(t => t.Text)));
+                        frmError.Close();
+                    }
+                };
+                closeErrors.Start();
+                frmMain.SetDatabase(SelectedDatabase.Left, new DatabaseInfo(StandIn.RegisteredServer(), "winclient_again"));
+                var database = frmMain.Databases.DatabaseLeft;
+                foreach (var load in new[] { "first", "again" })
+                {
+                    using (var frmStatus = new FrmItemLoadStatus())
+                    {
+                        frmStatus.Init(load, frmMain, true, database.DatabaseObjects.DatabaseInfo, database.DatabaseObjects, database, false, SelectedDatabase.Left);
+                        frmStatus.Show();
+                        Application.DoEvents();
+                        Assert.Empty(errors);
+                        var pictures = frmStatus.Controls.Find("panelMain", true).Single().Controls.OfType<PictureBox>().ToList();
+                        Assert.All(pictures, p => Assert.True(p.Image != null, load + " " + p.Name));
+                    }
+                }
+                Assert.Single(database.DatabaseObjects.DatabaseInfo.DatabaseDataSets._Table.Rows);
+            }
+        }
     
 
         /// <summary>

@@ -372,8 +372,20 @@ namespace DbDiff.WinClient.Helper
         public override void Start()
         {
             System.Threading.Thread.Sleep(200);
-            _dbInfo.Init(_dbObjects, _compareOptions, _onlyExists);
-            _database.FillDatabaseInfo(_onlyExists, _selectedDatabase);
+            try
+            {
+                _dbInfo.Init(_dbObjects, _compareOptions, _onlyExists);
+                _database.FillDatabaseInfo(_onlyExists, _selectedDatabase);
+            }
+            finally
+            {
+                // The handlers end with this load, so a later load of the same database does not
+                // report to this load's status form.
+                _dbInfo.OnStart -= new DatabaseObjects.DbItemLoadStateEventHandler(LoadStartHandler);
+                _dbInfo.OnEnd -= new DatabaseObjects.DbItemLoadStateEventHandler(LoadEndHandler);
+                _dbInfo.OnItemLoadStart -= new DatabaseObjects.DbItemLoadEventHandler(ItemLoadStartHandler);
+                _dbInfo.OnItemLoadEnd -= new DatabaseObjects.DbItemLoadEventHandler(ItemLoadEndHandler);
+            }
        }
 
 

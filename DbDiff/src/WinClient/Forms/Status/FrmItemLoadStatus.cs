@@ -365,8 +365,17 @@ namespace DbDiff.WinClient.Forms.Status
             dbi.OnItemLoadStart += LoadHandler;
 
             var manager = new ItemLoadThreadManager(new StatusFormThread(this, this, string.Format("Loading database: {0}.{1}", currentDb.Server.Name, currentDb.Name), eventStatusInfos), new ItemLoadThread(dbi, dbObj1, ConfigInstance.Config.CompareOptions, isStructQuery, selectedDatabase, currentDb));
-            manager.Start();
-
+            try
+            {
+                manager.Start();
+            }
+            finally
+            {
+                // The side's DatabaseObjects outlives this dialog: its next load must not reach here.
+                dbi.OnStart -= LoadStartHandler;
+                dbi.OnEnd -= LoadEndHandler;
+                dbi.OnItemLoadStart -= LoadHandler;
+            }
         }
 
         private void LoadStartHandler(object sender, DatabaseItemLoadStateEventArgs e)
