@@ -41,18 +41,8 @@ namespace DBDiff.Test
             };
             var errors = new List<string>();
             using (var frmMain = new FrmMain())
-            using (var closeErrors = new Timer { Interval = 200 })
+            using (CloseErrors(errors))
             {
-                // An error of a command shows in a modal FrmError: note it and close it.
-                closeErrors.Tick += (sender, e) =>
-                {
-                    foreach (var frmError in Application.OpenForms.OfType<FrmError>().ToList())
-                    {
-                        errors.Add(string.Join(" ", Descendants(frmError).OfType<TextBox>().Select(t => t.Text)));
-                        frmError.Close();
-                    }
-                };
-                closeErrors.Start();
                 frmMain.Show();
                 Load(frmMain, SelectedDatabase.Left, "main_left");
                 Load(frmMain, SelectedDatabase.Right, "main_right");
@@ -120,6 +110,24 @@ namespace DBDiff.Test
                 frmStatus.StartAsync();
             }
             frmMain.ShowTree();
+        }
+
+        /// <summary>
+        /// An error of a command shows in a modal FrmError: the timer notes it in errors and closes it.
+        /// </summary>
+        internal static Timer CloseErrors(List<string> errors)
+        {
+            var closeErrors = new Timer { Interval = 200 };
+            closeErrors.Tick += (sender, e) =>
+            {
+                foreach (var frmError in Application.OpenForms.OfType<FrmError>().ToList())
+                {
+                    errors.Add(string.Join(" ", Descendants(frmError).OfType<TextBox>().Select(t => t.Text)));
+                    frmError.Close();
+                }
+            };
+            closeErrors.Start();
+            return closeErrors;
         }
 
         private static IEnumerable<TreeNode> Descendants(TreeNodeCollection nodes)

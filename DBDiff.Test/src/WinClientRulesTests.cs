@@ -70,18 +70,8 @@ namespace DBDiff.Test
             NewConfig();
             var errors = new List<string>();
             using (var frmMain = new FrmMain())
-            using (var closeErrors = new Timer { Interval = 200 })
+            using (MainWindowTests.CloseErrors(errors))
             {
-                // A failed load shows in a modal FrmError: note it and close it.
-                closeErrors.Tick += (sender, e) =>
-                {
-                    foreach (var frmError in Application.OpenForms.OfType<FrmError>().ToList())
-                    {
-                        errors.Add(string.Join(" ", MainWindowTests.Descendants(frmError).OfType<TextBox>().Select(t => t.Text)));
-                        frmError.Close();
-                    }
-                };
-                closeErrors.Start();
                 frmMain.SetDatabase(SelectedDatabase.Left, new DatabaseInfo(StandIn.RegisteredServer(), "winclient_again"));
                 var database = frmMain.Databases.DatabaseLeft;
                 foreach (var load in new[] { "first", "again" })
